@@ -28,6 +28,31 @@ namespace TripLOAMobile
         private object focused;
         private int delta;
 
+        public InsertTravel()
+        {
+            InitializeComponent();
+            this.formStatus = new InsertTravelInfo();
+            // See sip_EnabledChanged: the destination row is 51 px below the departure row.
+            this.delta = 51;
+            this.DelegateDispose = new delegateDispose(this.Dispose);
+
+            this.animation = new AnimationControl();
+            int x = this.Width / 2 - this.animation.Width / 2;
+            int y = this.Height / 2 - this.animation.Height / 2;
+            this.animation.Location = new Point(x, y);
+            this.Controls.Add(this.animation);
+            this.animation.BringToFront();
+
+            this.listOfVehicles = Welcome.rrp.GetListOfVehicles();
+            foreach (VehicleInfo vehicle in this.listOfVehicles)
+                this.comboVehicle.Items.Add(vehicle.Model);
+            this.comboVehicle.SelectedIndexChanged += new EventHandler(this.comboVehicle_SelectedIndexChanged);
+            this.comboVehicle_SelectedIndexChanged(this.comboVehicle, EventArgs.Empty);
+
+            this.AddMenusToDictionary();
+            this.UpdateResources();
+        }
+
         /// <summary>
         /// Method to stop and remove the animation control
         /// </summary>

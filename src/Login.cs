@@ -4,7 +4,6 @@ using CompactFramework.Utilities.Localization;
 using System.Web.Services.Description;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Resources;
 
 namespace TripLOAMobile
 {

@@ -6,7 +6,7 @@ using TripLOAMobile.InternalEntities;
 using TripLOAMobile.InternalEntities.ExtensionsMethods;
 using TripLOAMobile.GPS;
 using TripLOAMobile.WS_GeoRef;
-using TripLOAMobile.RemoteResourceProvider;
+using static TripLOAMobile.RemoteResourceProvider;
 using CompactFramework.Utilities.Localization;
 using TripLOAMobile.WS_SoapTrip;
 
@@ -427,6 +427,27 @@ namespace TripLOAMobile
             this.Click += new System.EventHandler(this._Click);
             this.insertAddress.ResumeLayout(false);
             this.ResumeLayout(false);
+        }
+
+        public SearchTravel(int maxNumberOfResults)
+        {
+            InitializeComponent();
+            this.MaxNumberOfResults = maxNumberOfResults;
+            this.formStatus = new SearchCriteria();
+            // The destination group sits 68 px below the departure group, which is the shift the
+            // input panel layout needs to bring it back.
+            this.delta = 68;
+            this.DelegateDispose = new Dispose(this.Dispose);
+
+            animation = new AnimationControl();
+            int x = this.Width / 2 - animation.Width / 2;
+            int y = this.Height / 2 - animation.Height / 2;
+            animation.Location = new Point(x, y);
+            this.Controls.Add(animation);
+            animation.BringToFront();
+
+            AddMenusToDictionary();
+            UpdateResources();
         }
 
         public string SearchStatus { 

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Linq;
 using CompactFramework.Utilities.Localization;
 using TripLOAMobile.WS_SoapMessage;
+using Message = TripLOAMobile.WS_SoapMessage.Message;
 
 namespace TripLOAMobile
 {

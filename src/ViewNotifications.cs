@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using RemoteResourceProvider;
+using static TripLOAMobile.RemoteResourceProvider;
 
 using CompactFramework.Utilities.Localization;
 using TripLOAMobile.WS_SoapLogin;

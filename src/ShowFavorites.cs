@@ -1,0 +1,14 @@
+namespace TripLOAMobile
+{
+    /// <summary>
+    /// The user's favourite trips; their details can remove them from the favourites.
+    /// </summary>
+    public class ShowFavorites : ShowTravelList
+    {
+        public ShowFavorites()
+            : base(Welcome.rrp.GetAllMyFavoritesTravel, Welcome.MaxnumberOfResult + 1, true)
+        {
+            RequestTravels();
+        }
+    }
+}
