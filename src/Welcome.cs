@@ -288,6 +288,7 @@ namespace TripLOAMobile
         private Image standardAvatar;
         internal static FormBuffer formBuffer;
         private Login m_LoginForm;
+        private bool loginShown;
         #region Buffer Grafico
         System.Drawing.Bitmap m_DoubleBuffer; // buffer grafico
         #endregion
@@ -517,9 +518,9 @@ namespace TripLOAMobile
         protected override void OnPaint(PaintEventArgs e)
         {
             // Painting is what triggers login. While nobody is logged in, the buffer is not drawn;
-            // the login dialog opens modally instead. After it closes, the avatar is replaced only
-            // if a login happened and the provider returned an avatar, so the default image stays
-            // otherwise.
+            // the login dialog opens modally instead, once: the repaints that come while it opens
+            // do not open it again. After it closes, the avatar is replaced only if a login
+            // happened and the provider returned an avatar, so the default image stays otherwise.
             if (rrp.IsLogged())
             {
                 using (Graphics g = e.Graphics)
@@ -528,9 +529,11 @@ namespace TripLOAMobile
                 }
                 base.OnPaint(e);
             }
-            else
+            else if (!loginShown)
             {
+                loginShown = true;
                 m_LoginForm.ShowDialog();
+                loginShown = false;
                 if (rrp.IsLogged() && rrp.GetCurrentAvatar() != null)
                     btn_avatar.Image = rrp.GetCurrentAvatar();
             }    
