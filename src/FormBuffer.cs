@@ -137,7 +137,7 @@ namespace TripLOAMobile
                     bol = true;
                 }
                 else {
-                    f.Dispose();
+                    f.Close();
                 }
             }
 

@@ -235,6 +235,7 @@ namespace TripLOAMobile
         internal void SetAndLoadCurrentAvatar(string path)
         {
             cred.PathAvatar = path;
+            pathNewAvatar = path;
         }
 
         public RemoteResourceProvider()
@@ -938,8 +939,14 @@ namespace TripLOAMobile
                 return;
             }
 
-            // If either place resolved to null, no trip is saved and the handler is not called.
-            if (pla1 != null && pla != null)
+            // If either place resolved to null, no trip is saved and the handler is told that the
+            // address was not found.
+            if (pla1 == null || pla == null)
+            {
+                if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
+                    data.Control.Invoke(data.ResponseHandler, new InsertTravelResponseEventArgs(-1, ResourceManager.Instance.GetString(RemoteResourceProvider.geocodeErr)));
+            }
+            else
             {
                 WS_SoapTrip.SoapTrip strip = new WS_SoapTrip.SoapTrip();
                 WS_SoapTrip.WSInt wsresult = null;
@@ -1098,9 +1105,14 @@ namespace TripLOAMobile
                 }
                 return;
             }
-            // When either end could not be resolved, no search is sent and the handler is not
-            // called.
-            if (pla != null && pla1 != null)
+            // When either end could not be resolved, no search is sent and the handler is told
+            // that the address was not found.
+            if (pla == null || pla1 == null)
+            {
+                if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
+                    data.Control.Invoke(data.ResponseHandler, new TripListResponseEventArgs(null, ResourceManager.Instance.GetString(RemoteResourceProvider.geocodeErr)));
+            }
+            else
             {
                 // The paging cursor is reset before every new search, so Next after a failed
                 // search starts again from 0.
@@ -1154,14 +1166,14 @@ namespace TripLOAMobile
             try
             {
                 // retrieve just this amount of travels
-                WS_SoapTrip.WSTrip wsresult = stp.TripSearch(this.authenticationKey, this.lastSearchedCriteria.Departure, this.lastSearchedCriteria.Destination, this.lastSearchedCriteria.FromTime, this.lastSearchedCriteria.ToTime, this.latestIndexReturned, this.maxNumberOfResult );
+                WS_SoapTrip.WSTrip wsresult = stp.TripSearch(this.authenticationKey, this.lastSearchedCriteria.getDepLatLongString(), this.lastSearchedCriteria.getDesLatLongString(), this.lastSearchedCriteria.FromTime, this.lastSearchedCriteria.ToTime, this.latestIndexReturned, this.maxNumberOfResult + 1 );
 
                 TripListResponseEventArgs trea;
 
                 if (wsresult.Status == RemoteResourceProvider.okStatus)
                 {
-                    // The cursor advances by one less than the page length. After a page of 5
-                    // starting at index 5, it becomes 9.
+                    // Like the first search, a page and the first trip of the next one are asked
+                    // for, and the cursor stops on that trip: after 6 trips from index 5 it is 10.
                     this.latestIndexReturned += (wsresult.Payload.Length-1);
                     trea = new TripListResponseEventArgs(wsresult.Payload, wsresult.Status);
                 }
@@ -1492,7 +1504,7 @@ namespace TripLOAMobile
                 string statusString = (wsresult.Status == okStatus) ? wsresult.Status : wsresult.Message;
 
                 if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
-                    data.Control.Invoke(data.ResponseHandler, new BooleanResponseEventArgs(wsresult.Payload, wsresult.Status) );
+                    data.Control.Invoke(data.ResponseHandler, new BooleanResponseEventArgs(wsresult.Payload, statusString) );
             }
             catch (System.Net.WebException)
             {
@@ -1524,18 +1536,10 @@ namespace TripLOAMobile
             WS_SoapTrip.WSTrip wsresult = null;
             try
             {
-                // add1 and add2 are exactly one of 0 and 1, chosen by whether this is the first
-                // page.
-                int add1 = 0;
-                int add2 = 0;
-                if (numberOfRequest == 0)
-                    add2 = 1;
-                else
-                    add1 = 1;                
-                // Page window for bookings, five per page (maxNumberOfResult). numberOfRequest 0
-                // asks for 0 to 6. numberOfRequest 1 asks for 6 to 10, and 2 asks for 11 to 15.
-                // add2 widens only the first page by one; add1 moves later pages up by one.
-                wsresult = stp.BookedTrips(this.authenticationKey, (numberOfRequest*this.maxNumberOfResult)+add1, ((numberOfRequest + 1) * this.maxNumberOfResult)+add2 );
+                // Page window for bookings, five per page (maxNumberOfResult): from the first trip
+                // of the page, the page and the first trip of the next one, which tells that there
+                // is more. numberOfRequest 0 asks for 6 trips from index 0, and 1 for 6 from 5.
+                wsresult = stp.BookedTrips(this.authenticationKey, numberOfRequest * this.maxNumberOfResult, this.maxNumberOfResult + 1);
                 string status = (wsresult.Status == okStatus) ? wsresult.Status : wsresult.Message;
 
                 if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
@@ -1778,15 +1782,8 @@ namespace TripLOAMobile
             WS_SoapTrip.SoapTrip stp = new WS_SoapTrip.SoapTrip();
             try
             {
-                int add1 = 0;
-                int add2 = 0;
-                if (numberOfRequest == 0)
-                    add2 = 1;
-                else
-                    add1 = 1;
-                // Same page window as the bookings list, with five per page: (0, 6) for page 0,
-                // then (6, 10), then (11, 15).
-                WS_SoapTrip.WSTrip wsresult = stp.OfferedTrips(this.authenticationKey, this.maxNumberOfResult*numberOfRequest +add1, this.maxNumberOfResult*(numberOfRequest+1)+add2); 
+                // Same page window as the bookings list.
+                WS_SoapTrip.WSTrip wsresult = stp.OfferedTrips(this.authenticationKey, numberOfRequest * this.maxNumberOfResult, this.maxNumberOfResult + 1);
                 string status = (wsresult.Status == okStatus) ? wsresult.Status : wsresult.Message;
 
                 if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
@@ -1821,15 +1818,8 @@ namespace TripLOAMobile
             WS_SoapTrip.SoapTrip stp = new WS_SoapTrip.SoapTrip();
             try
             {
-                int add1 = 0;
-                int add2 = 0;
-                if (numberOfRequest == 0)
-                    add2 = 1;
-                else
-                    add1 = 1;
-                // Same page window as the bookings and offered lists: (0, 6) for page 0, then (6,
-                // 10), then (11, 15).
-                WS_SoapTrip.WSTrip wsresult = stp.FavoritesTrips(this.authenticationKey, (numberOfRequest*this.maxNumberOfResult)+add1, ((numberOfRequest + 1) * this.maxNumberOfResult)+add2);
+                // Same page window as the bookings and offered lists.
+                WS_SoapTrip.WSTrip wsresult = stp.FavoritesTrips(this.authenticationKey, numberOfRequest * this.maxNumberOfResult, this.maxNumberOfResult + 1);
                 string status = (wsresult.Status == okStatus) ? wsresult.Status : wsresult.Message;
 
                 if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))

@@ -6,7 +6,7 @@ namespace TripLOAMobile
     public class ShowBooked : ShowTravelList
     {
         public ShowBooked()
-            : base(Welcome.rrp.GetAllMyBookings, Welcome.MaxnumberOfResult + 1, true)
+            : base(Welcome.rrp.GetAllMyBookings, true)
         {
             RequestTravels();
         }

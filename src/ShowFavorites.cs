@@ -6,7 +6,7 @@ namespace TripLOAMobile
     public class ShowFavorites : ShowTravelList
     {
         public ShowFavorites()
-            : base(Welcome.rrp.GetAllMyFavoritesTravel, Welcome.MaxnumberOfResult + 1, true)
+            : base(Welcome.rrp.GetAllMyFavoritesTravel, true)
         {
             RequestTravels();
         }

@@ -309,9 +309,9 @@ namespace TripLOAMobile
                     new RemoteResourceProvider.BooleanResponseHandler(this.rrp_DeleteResponse), m.Id);
                 this.Clear();
                int selected = this.listMessages.SelectedIndex;
-                // Removing the row shifts list indexes, but messages keeps its old entries until
-                // the next fetch, so later indexes can point to a different message.
+                // The message is removed with its row, so the list stays parallel to messages.
                 this.listMessages.Items.RemoveAt(selected);
+                this.messages = this.messages.Where((message, index) => index != selected).ToArray();
                
 
                 startAnimation();

@@ -6,7 +6,7 @@ namespace TripLOAMobile
     public class ShowOffered : ShowTravelList
     {
         public ShowOffered()
-            : base(Welcome.rrp.GetAllMyOfferedTravel, Welcome.MaxnumberOfResult + 1, false)
+            : base(Welcome.rrp.GetAllMyOfferedTravel, false)
         {
             RequestTravels();
         }

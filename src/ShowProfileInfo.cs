@@ -663,10 +663,9 @@ namespace TripLOAMobile
                 case 1:
                     menuItem2.Enabled = menuItem3.Enabled = false;
                     break;
-                // With three buffered forms, the one at index 2 becomes the target of "Back to
-                // ..." and its localized name is appended to the item. For any other count, parent
-                // stays null.
-                case 3:
+                // With three or more buffered forms, the one at index 2 becomes the target of
+                // "Back to ..." and its localized name is appended to the item.
+                default:
                     menuItem3.Text += ResourceManager.Instance.GetString(formNames[2]);
                     parent = formNames[2];
                     break;

@@ -22,10 +22,6 @@ namespace TripLOAMobile
 
         private TravelListRequest request;
         private int numberOfRequest;
-        /// <summary>
-        /// The length of a full answer: the trips of a page and the first trip of the next one.
-        /// </summary>
-        protected int answerLength;
         private bool moreTravels;
         AnimationControl animation;
 
@@ -99,12 +95,10 @@ namespace TripLOAMobile
         #endregion
 
         /// <param name="request">Asks for an answer of the list.</param>
-        /// <param name="answerLength">The length of the first full answer.</param>
         /// <param name="bookable">Whether the details of a trip offer booking and favourites.</param>
-        protected ShowTravelList(TravelListRequest request, int answerLength, bool bookable)
+        protected ShowTravelList(TravelListRequest request, bool bookable)
         {
             this.request = request;
-            this.answerLength = answerLength;
 
             animation = new AnimationControl();
             int x = this.Width / 2 - animation.Width / 2;
@@ -155,8 +149,8 @@ namespace TripLOAMobile
         protected void ShowTravels(TripInfo[] results)
         {
             numberOfRequest++;
-            moreTravels = results.Length >= answerLength;
-            int count = moreTravels ? answerLength - 1 : results.Length;
+            moreTravels = results.Length > Welcome.MaxnumberOfResult;
+            int count = moreTravels ? Welcome.MaxnumberOfResult : results.Length;
             if (count == 0 && travels.ActualNumberPage == 0)
             {
                 MessageBox.Show(ResourceManager.Instance.GetString("EmptyElementList"));

@@ -168,9 +168,12 @@ namespace TripLOAMobile
                 }
                 string[] booms = new string[value.Length];
                 string[] clients = new string[value.Length];
+                int i = 0;
                 foreach (Notification x in value)
                 {
-                    ToHashtable(x.Fields);
+                    Hashtable fields = ToHashtable(x.Fields);
+                    booms[i] = fields["Title"] as string;
+                    clients[i++] = fields["Text"] as string;
                 }
                 notifications.Notifications(booms, clients);
                 if (value.Length == 0 || notifications.NowIsInTheLastPage() || (notifications.NowIsInTheLastPage() && notifications.PageNotificationIsFull()))

@@ -960,12 +960,14 @@ namespace TripLOAMobile.InternalEntities
         private void addEventClick()
         {
             // Handlers are attached only while next is at most 5, that is while the first page is
-            // being loaded. Later pages reuse the same five links.
+            // being loaded, or shown again by GoBack; one already attached is not added twice.
+            // Later pages reuse the same five links.
             int x = this.next;
             if (x <= 5)
             {
                 for (int i = 0; i < x; i++)
                 {
+                    this.listTravel[i].Click -= new EventHandler(this.link_Label_Click);
                     this.listTravel[i].Click += new EventHandler(this.link_Label_Click);
                 }
                 return;
