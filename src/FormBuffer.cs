@@ -95,11 +95,11 @@ namespace TripLOAMobile
 
             Form f;
             // Throws if the name is not in the stack, since Peek on an empty stack throws; screens
-            // above the match are disposed and not closed, so their Closing handlers do not run.
+            // above the match are closed, and each is disposed by the code that showed it.
             while (!name.Equals(names.Peek()))
             {
                 f = buffer.Pop();
-                f.Dispose();
+                f.Close();
                 names.Pop();
             }
 

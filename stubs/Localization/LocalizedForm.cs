@@ -10,6 +10,15 @@ namespace CompactFramework.Utilities.Localization
     {
         private readonly Dictionary<MenuItem, string> menus = new Dictionary<MenuItem, string>();
 
+        /// <summary>
+        /// As on the Compact Framework, the window exists from construction: a response that a
+        /// constructor asked for can be invoked on the form before it is shown.
+        /// </summary>
+        public LocalizedForm()
+        {
+            CreateHandle();
+        }
+
         protected virtual void AddMenusToDictionary() { }
 
         protected void AddMenuToDictionary(MenuItem menuItem, string name)
