@@ -12,4 +12,4 @@ trap 'kill $SERVER' EXIT
 sleep 1
 RUNNER=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472)/xunit.console.exe
 http_proxy=http://127.0.0.1:$PORT TRIPLOA_GPS=45.4859,9.2035 MONO_IOMAP=all \
-    xvfb-run -a mono "$RUNNER" tests/bin/Debug/net48/TripLOAMobile.Tests.dll -parallel none
+    xvfb-run -a mono "$RUNNER" tests/bin/Debug/net48/TripLOAMobile.Tests.dll -parallel none -noshadow

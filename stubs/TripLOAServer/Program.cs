@@ -159,12 +159,7 @@ namespace TripLOAServer
         static string Fault(string message)
         {
             return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"" + soapNs + "\"><soap:Body><soap:Fault>"
-                + "<faultcode>soap:Server</faultcode><faultstring>" + SecurityElementEscape(message) + "</faultstring></soap:Fault></soap:Body></soap:Envelope>";
-        }
-
-        static string SecurityElementEscape(string text)
-        {
-            return System.Security.SecurityElement.Escape(text);
+                + "<faultcode>soap:Server</faultcode><faultstring>" + System.Security.SecurityElement.Escape(message) + "</faultstring><detail /></soap:Fault></soap:Body></soap:Envelope>";
         }
 
         static string ReadLine(Stream stream)
