@@ -1,0 +1,92 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using TripLOAMobile.InternalEntities;
+using Message = TripLOAMobile.WS_SoapMessage.Message;
+using Xunit;
+
+namespace TripLOAMobile.Tests
+{
+    /// <summary>
+    /// The rules the screens keep between what they show and what they act on.
+    /// </summary>
+    public class Screens
+    {
+        [Fact]
+        public void DeletingAMessageLeavesTheOthersUnderTheirRows()
+        {
+            Helpers.Login("anna", "anna2026");
+            using (ShowMessageBox box = new ShowMessageBox())
+            {
+                Assert.True(Helpers.PumpUntil(() => Helpers.Field(box, "messages") != null && ((Control)Helpers.Field(box, "animation")).Visible == false));
+                ListBox rows = (ListBox)Helpers.Field(box, "listMessages");
+                Assert.Equal(new[] { "marco : Thanks", "luca : Luggage" }, rows.Items.Cast<string>());
+                rows.SelectedIndex = 0;
+                // The answer to the deletion shows a message box; it is closed from another thread.
+                Thread closer = new Thread(() =>
+                {
+                    for (int i = 0; i < 600; i++, Thread.Sleep(50))
+                    {
+                        Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                        if (shown != null)
+                        {
+                            shown.Invoke(new Action(shown.Close));
+                            return;
+                        }
+                    }
+                });
+                closer.Start();
+                typeof(ShowMessageBox).GetMethod("btnDelete_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { null, EventArgs.Empty });
+                Assert.True(Helpers.PumpUntil(() => !closer.IsAlive));
+                Message[] messages = (Message[])Helpers.Field(box, "messages");
+                Assert.Equal(new[] { "luca : Luggage" }, rows.Items.Cast<string>());
+                Assert.Equal(new[] { "Luggage" }, messages.Select(m => m.Title));
+            }
+        }
+
+        [Fact]
+        public void ATripLinkOpensItsDetailsOnceAfterNextAndBack()
+        {
+            ListViewTravelControl list = new ListViewTravelControl();
+            list.Size = new System.Drawing.Size(210, 240);
+            list.Section();
+            int[] ids = Enumerable.Range(1, 7).ToArray();
+            list.Load(ids.Select(i => "trip " + i).ToArray(), ids.Select(i => "comment " + i).ToArray(), ids);
+            list.GoNext();
+            list.GoNext();
+            list.GoBack();
+            Control first = list.Controls.OfType<UserLink>().First();
+            object click = typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(first, null);
+            Assert.Equal("trip 1", first.Text);
+            Assert.Single(events[click].GetInvocationList());
+        }
+
+        [Fact]
+        public void AProfileFourScreensDeepGoesBackToTheList()
+        {
+            Helpers.Login("anna", "anna2026");
+            FormBuffer buffer = new FormBuffer(null);
+            foreach (string name in new[] { "SearchTravel", "ShowSearchResults", "ShowDetails", "ShowProfileInfo" })
+                buffer.Add(new Form(), name);
+            Welcome.formBuffer = buffer;
+            try
+            {
+                WS_SoapLogin.ProfileInfo luca = new WS_SoapLogin.ProfileInfo { Username = "luca", Interests = new string[0], Feedbacks = new WS_SoapLogin.Feedback[0] };
+                using (ShowProfileInfo profile = new ShowProfileInfo(luca, 0, false))
+                {
+                    typeof(ShowProfileInfo).GetMethod("ShowProfileInfo_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(profile, new object[] { null, EventArgs.Empty });
+                    Assert.Equal("ShowSearchResults", Helpers.Field(profile, "parent"));
+                    Assert.Equal("Back to Search results", ((MenuItem)Helpers.Field(profile, "menuItem3")).Text);
+                }
+            }
+            finally
+            {
+                Welcome.formBuffer = new FormBuffer(null);
+            }
+        }
+    }
+}
