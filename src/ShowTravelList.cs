@@ -169,7 +169,15 @@ namespace TripLOAMobile
             travels.Load(links, comments, ids);
             if (count > 0)
                 travels.GoNext();
-            menuRight.Enabled = moreTravels || !travels.NowIsInTheLastPage();
+            menuRight.Enabled = CanGoNext();
+        }
+
+        /// <summary>
+        /// Next shows the trips already loaded after this page, or asks for more.
+        /// </summary>
+        private bool CanGoNext()
+        {
+            return moreTravels || (travels.ActualNumberPage > 0 && !travels.NowIsInTheLastPage());
         }
 
         private void rrp_TripListResponse(RemoteResourceProvider.TripListResponseEventArgs e)
@@ -188,7 +196,7 @@ namespace TripLOAMobile
                 element.Enabled = true;
             }
             menuLeft.Enabled = true;
-            menuRight.Enabled = moreTravels || !travels.NowIsInTheLastPage();
+            menuRight.Enabled = CanGoNext();
             animation.StopAnimation();
         }
 
@@ -209,7 +217,7 @@ namespace TripLOAMobile
             if (!travels.NowIsInTheLastPage())
             {
                 travels.GoNext();
-                menuRight.Enabled = moreTravels || !travels.NowIsInTheLastPage();
+                menuRight.Enabled = CanGoNext();
             }
             else
                 RequestTravels();

@@ -48,6 +48,23 @@ namespace TripLOAMobile.Tests
         }
 
         [Fact]
+        public void TheBookedListShowsAPageAndFetchesTheNextWithNext()
+        {
+            Helpers.Login("anna", "anna2026");
+            using (ShowBooked booked = new ShowBooked())
+            {
+                ListViewTravelControl list = (ListViewTravelControl)Helpers.Field(booked, "travels");
+                MenuItem next = (MenuItem)Helpers.Field(booked, "menuRight");
+                Assert.True(Helpers.PumpUntil(() => list.ActualNumberPage == 1 && next.Enabled));
+                next.PerformClick();
+                Assert.True(Helpers.PumpUntil(() => list.ActualNumberPage == 2));
+                Assert.False(next.Enabled);
+                Assert.Equal(3,
+                    list.Controls.OfType<UserLink>().Count(link => link.Text != ""));
+            }
+        }
+
+        [Fact]
         public void ATripLinkOpensItsDetailsOnceAfterNextAndBack()
         {
             ListViewTravelControl list = new ListViewTravelControl();
