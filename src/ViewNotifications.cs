@@ -243,19 +243,16 @@ namespace TripLOAMobile
         }
         private void menuRight_Click(object sender, EventArgs e)
         {
-            // On page 0 with items, Next does not advance. It only enables Home and relabels Back.
+            // Leaving page 0 also enables Home and relabels Back.
             if (notifications.ActualNumberPage == 0 && notifications.TravelsInPage())
             {
                 this.menuItem2.Enabled = true;
                 this.menuItem1.Text = ResourceManager.Instance.GetString("ShowPrev");
             }
-            else
+            notifications.GoNextNotification();
+            if (notifications.NowIsInTheLastPage())
             {
-                notifications.GoNextNotification();
-                if (notifications.NowIsInTheLastPage())
-                {
-                    this.menuRight.Enabled = false;
-                }
+                this.menuRight.Enabled = false;
             }
         }
 

@@ -169,7 +169,7 @@ namespace TripLOAMobile.Tests
         }
 
         [Fact]
-        public void TheNotificationsListIsShownWithTitlesAndTexts()
+        public void TheNotificationsListIsShownWithTitlesAndTextsAndPaged()
         {
             Helpers.Login("anna", "anna2026");
             using (ViewNotifications view = new ViewNotifications())
@@ -178,6 +178,10 @@ namespace TripLOAMobile.Tests
                 Assert.True(Helpers.PumpUntil(() => Helpers.Field(list, "travel") != null));
                 Assert.Equal(Enumerable.Range(1, 7).Select(i => "Reminder " + i), (System.Collections.Generic.List<string>)Helpers.Field(list, "travel"));
                 Assert.Equal("Your trip 101 leaves soon", ((System.Collections.Generic.List<string>)Helpers.Field(list, "commentTravel"))[0]);
+                view.Show();
+                Assert.True(Helpers.PumpUntil(() => (int)Helpers.Field(list, "next") == 5));
+                ((System.Windows.Forms.MenuItem)Helpers.Field(view, "menuRight")).PerformClick();
+                Assert.True(Helpers.PumpUntil(() => list.ActualNumberPage == 1 && list.NowIsInTheLastPage()));
             }
         }
 
