@@ -34,7 +34,8 @@ namespace TripLOAMobile
             this.formStatus = new InsertTravelInfo();
             // See sip_EnabledChanged: the destination row is 51 px below the departure row.
             this.delta = 51;
-            this.DelegateDispose = new delegateDispose(this.Dispose);
+            // FormBuffer.Clear ends the dialog through it; Welcome, which showed it, disposes it.
+            this.DelegateDispose = new delegateDispose(this.Close);
 
             this.animation = new AnimationControl();
             int x = this.Width / 2 - this.animation.Width / 2;

@@ -437,7 +437,8 @@ namespace TripLOAMobile
             // The destination group sits 68 px below the departure group, which is the shift the
             // input panel layout needs to bring it back.
             this.delta = 68;
-            this.DelegateDispose = new Dispose(this.Dispose);
+            // FormBuffer.Clear ends the dialog through it; Welcome, which showed it, disposes it.
+            this.DelegateDispose = new Dispose(this.Close);
 
             animation = new AnimationControl();
             int x = this.Width / 2 - animation.Width / 2;
