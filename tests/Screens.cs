@@ -24,6 +24,9 @@ namespace TripLOAMobile.Tests
                 Assert.True(Helpers.PumpUntil(() => Helpers.Field(box, "messages") != null && ((Control)Helpers.Field(box, "animation")).Visible == false));
                 ListBox rows = (ListBox)Helpers.Field(box, "listMessages");
                 Assert.Equal(new[] { "marco : Thanks", "luca : Luggage" }, rows.Items.Cast<string>());
+                // Both are read first, so that no request is left pending when the screen closes.
+                rows.SelectedIndex = 1;
+                Assert.True(Helpers.PumpUntil(() => ((Control)Helpers.Field(box, "animation")).Visible == false));
                 rows.SelectedIndex = 0;
                 // The answer to the deletion shows a message box; it is closed from another thread.
                 Thread closer = new Thread(() =>
@@ -40,7 +43,7 @@ namespace TripLOAMobile.Tests
                 });
                 closer.Start();
                 typeof(ShowMessageBox).GetMethod("btnDelete_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { null, EventArgs.Empty });
-                Assert.True(Helpers.PumpUntil(() => !closer.IsAlive));
+                Assert.True(Helpers.PumpUntil(() => !closer.IsAlive && ((Control)Helpers.Field(box, "animation")).Visible == false));
                 Message[] messages = (Message[])Helpers.Field(box, "messages");
                 Assert.Equal(new[] { "luca : Luggage" }, rows.Items.Cast<string>());
                 Assert.Equal(new[] { "Luggage" }, messages.Select(m => m.Title));
