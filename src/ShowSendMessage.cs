@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using CompactFramework.Utilities.Localization;
-using TripLOAMobile.WS_SoapMessage;
 using TripLOAMobile.WS_SoapLogin;
 using Message = TripLOAMobile.WS_SoapMessage.Message;
 

@@ -31,7 +31,7 @@ namespace TripLOAMobile.GPS
         public void Open()
         {
             if (timer == null)
-                timer = new Timer(Report, true, 500, 2000);
+                timer = new Timer(Report, null, 500, 2000);
         }
 
         public void Close()
@@ -42,7 +42,7 @@ namespace TripLOAMobile.GPS
             timer = null;
         }
 
-        private void Report(object firstReport)
+        private void Report(object state)
         {
             GpsPosition position = ReadPosition();
             Position = position;
