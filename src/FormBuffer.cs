@@ -45,11 +45,12 @@ namespace TripLOAMobile
             Form f = buffer.Pop();
             names.Pop();
             
-            // After a GoTo, the popped form is disposed and the one beneath is activated directly;
-            // once the stack is empty, Welcome is activated and the flag resets.
+            // After a GoTo, the popped form is closed, to be disposed by the code that showed it, and
+            // the one beneath is activated directly; once the stack is empty, Welcome is activated
+            // and the flag resets.
             if (goTo)
             {
-                f.Dispose();
+                f.Close();
                 if (buffer.Count == 0)
                 {
                     baseForm.Activate();
@@ -105,7 +106,7 @@ namespace TripLOAMobile
 
             f = buffer.Peek();
             f.Activate();
-            // Marks that the next Close must dispose and reactivate by hand, because GoTo already
+            // Marks that the next Close must reactivate by hand, because GoTo already
             // skipped the normal close chain.
             goTo = true;
            

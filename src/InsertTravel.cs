@@ -47,6 +47,8 @@ namespace TripLOAMobile
             this.listOfVehicles = Welcome.rrp.GetListOfVehicles();
             foreach (VehicleInfo vehicle in this.listOfVehicles)
                 this.comboVehicle.Items.Add(vehicle.Model);
+            if (this.listOfVehicles.Count > 0)
+                this.comboVehicle.SelectedIndex = 0;
             this.comboVehicle.SelectedIndexChanged += new EventHandler(this.comboVehicle_SelectedIndexChanged);
             this.comboVehicle_SelectedIndexChanged(this.comboVehicle, EventArgs.Empty);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 using CompactFramework.Utilities.Localization;
@@ -23,6 +24,7 @@ namespace TripLOAMobile
         private TravelListRequest request;
         private int numberOfRequest;
         private bool moreTravels;
+        private int reloadToPage;
         AnimationControl animation;
 
         #region Designer
@@ -107,6 +109,15 @@ namespace TripLOAMobile
             this.Controls.Add(animation);
             animation.BringToFront();
 
+            AddTravelList(bookable);
+
+            InitializeComponent();
+            AddMenusToDictionary();
+            UpdateResources();
+        }
+
+        private void AddTravelList(bool bookable)
+        {
             travels = new ListViewTravelControl();
             // 
             // listViewTravel
@@ -120,10 +131,24 @@ namespace TripLOAMobile
             this.Controls.Add(travels);
             this.ResumeLayout(false);
             travels.Section();
+        }
 
-            InitializeComponent();
-            AddMenusToDictionary();
-            UpdateResources();
+        /// <summary>
+        /// Called when the details of a trip of the list close. When they changed a booking or a
+        /// favourite, the list is asked again from its first answer up to the page on screen. The
+        /// search results stay as found, and a list that is closing too asks nothing.
+        /// </summary>
+        internal void DetailsClosed(ShowDetails details)
+        {
+            if (!details.NeedToReloadTheList || this is ShowSearchResults
+                || Welcome.formBuffer.GetFormNames().FirstOrDefault() != GetType().Name)
+                return;
+            reloadToPage = travels.ActualNumberPage;
+            Controls.Remove(travels);
+            travels.Dispose();
+            AddTravelList(travels.TravelsAreBookable);
+            numberOfRequest = 0;
+            RequestTravels();
         }
 
         protected override void AddMenusToDictionary()
@@ -184,7 +209,11 @@ namespace TripLOAMobile
         {
             stopAnimation();
             if (e.Status == "ok" && e.Results != null)
+            {
                 ShowTravels(e.Results);
+                if (moreTravels && travels.ActualNumberPage < reloadToPage)
+                    RequestTravels();
+            }
             else
                 MessageBox.Show(e.Status);
         }

@@ -487,7 +487,11 @@ namespace TripLOAMobile
         protected override void OnActivated(EventArgs e)
         {
             if (rrp.IsLogged())
+            {
+                // The greeting is added here too, where focus events do not reach the form.
+                OnGotFocus(e);
             base.OnActivated(e);
+            }
         }
 
         protected override void OnGotFocus(EventArgs e)

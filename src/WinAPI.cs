@@ -1,3 +1,4 @@
+// Stand-in for the Windows Mobile shell calls (aygshell, coredll) that the forms make.
 using System;
 using System.Windows.Forms;
 

@@ -1,10 +1,13 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CompactFramework.Utilities.Localization;
 using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TripLOAMobile.Tests
 {
@@ -46,6 +49,89 @@ namespace TripLOAMobile.Tests
         {
             return Call<RemoteResourceProvider.LoginEventArgs>((c, done) =>
                 Welcome.rrp.SendLoginRequest(user, password, false, c, e => done(e)));
+        }
+
+        /// <summary>
+        /// Runs each step on this thread from a timer, in order, once its condition holds, so
+        /// that a step may open a modal dialog and the next ones act inside it, as a user would.
+        /// Returns when every step has ended; after 60 s the open forms are closed and the test
+        /// fails.
+        /// </summary>
+        internal static void Drive(params Tuple<Func<bool>, Action>[] steps)
+        {
+            int next = 0, ended = 0;
+            Exception error = null;
+            Stopwatch clock = Stopwatch.StartNew();
+            using (Control marshal = new Control())
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                IntPtr handle = marshal.Handle;
+                timer.Tick += (sender, e) =>
+                {
+                    if (error != null || clock.Elapsed > TimeSpan.FromSeconds(60))
+                    {
+                        error = error ?? new TimeoutException("step " + next + " did not run");
+                        timer.Stop();
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                            open.Close();
+                    }
+                    else if (next < steps.Length && steps[next].Item1())
+                    {
+                        // A tick does not come again while one runs, so a step that opens a modal
+                        // dialog runs after the tick.
+                        Action act = steps[next++].Item2;
+                        marshal.BeginInvoke(new Action(() =>
+                        {
+                            try
+                            {
+                                act();
+                                ended++;
+                            }
+                            catch (Exception failure)
+                            {
+                                error = failure;
+                            }
+                        }));
+                    }
+                };
+                timer.Start();
+                while (ended < steps.Length && error == null)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
+            if (error != null)
+                throw new Exception("a step failed", error);
+        }
+
+        internal static Tuple<Func<bool>, Action> When(Func<bool> ready, Action act)
+        {
+            return Tuple.Create(ready, act);
+        }
+
+        /// <summary>
+        /// The open form of that type, the last opened first; null when there is none.
+        /// </summary>
+        internal static Form Open(string type)
+        {
+            return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == type && f.Visible);
+        }
+
+        internal static void Invoke(object target, string method, object sender = null)
+        {
+            Type type = target.GetType();
+            while (type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+                type = type.BaseType;
+            type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { sender, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Closes the message box that a step waits for, as its Ok would.
+        /// </summary>
+        internal static Tuple<Func<bool>, Action> CloseMessageBox()
+        {
+            return When(() => Open("MessageBoxForm") != null, () => Open("MessageBoxForm").Close());
         }
 
         internal static object Field(object target, string name)

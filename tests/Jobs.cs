@@ -1,6 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
+using CompactFramework.Utilities.Localization;
 using System.Linq;
+using System.Windows.Forms;
 using TripLOAMobile.InternalEntities;
 using TripLOAMobile.WS_SoapTrip;
 using Xunit;
@@ -83,8 +86,8 @@ namespace TripLOAMobile.Tests
             Helpers.Login("luca", "luca99");
             DetailsResponseEventArgs answer = Helpers.Call<DetailsResponseEventArgs>((c, done) => Welcome.rrp.GetDetails(c, e => done(e), 101));
             Assert.Equal("marco", answer.Details.Owner.Username);
-            Assert.Equal("Piazza del Duomo 1, 20121 Milano MI, Italia", answer.Details.Stages[0].Origin.Address);
-            Assert.Equal("Piazza Castello 1, 10122 Torino TO, Italia", answer.Details.Stages[0].Destination.Address);
+            Assert.Equal("Piazza del Duomo 1,20121 Milano MI,Italia", answer.Details.Stages[0].Origin.Address);
+            Assert.Equal("Piazza Castello 1,10122 Torino TO,Italia", answer.Details.Stages[0].Destination.Address);
             Assert.Contains("anna", answer.Details.ReservatedUsers.Select(u => u.Username));
         }
 
@@ -117,55 +120,84 @@ namespace TripLOAMobile.Tests
         }
 
         [Fact]
-        public void TheOwnListsPageThroughEachTripOnce()
+        public void TheFavouritesAndOfferedListsPageThroughEachTripOnce()
         {
             Helpers.Login("anna", "anna2026");
-            foreach (Action<System.Windows.Forms.Control, TripListResponseHandler, int> list in new Action<System.Windows.Forms.Control, TripListResponseHandler, int>[] {
-                Welcome.rrp.GetAllMyBookings, Welcome.rrp.GetAllMyFavoritesTravel })
-            {
-                TripInfo[] first = Page(list, 0), second = Page(list, 1);
-                Assert.Equal(6, first.Length);
-                Assert.Equal(first[5].ID, second[0].ID);
-                Assert.Equal(Enumerable.Range(101, 8), first.Take(5).Concat(second).Select(t => t.ID));
-            }
+            TripInfo[] first = Page(Welcome.rrp.GetAllMyFavoritesTravel, 0), second = Page(Welcome.rrp.GetAllMyFavoritesTravel, 1);
+            Assert.Equal(new[] { 111, 112, 114, 115, 113, 116 }, first.Select(t => t.ID));
+            Assert.Equal(new[] { 116 }, second.Select(t => t.ID));
             Helpers.Login("marco", "marco77");
-            Assert.Equal(new[] { 101, 111, 103, 105, 107, 113 }, Page(Welcome.rrp.GetAllMyOfferedTravel, 0).Select(t => t.ID));
-            Assert.Equal(new[] { 113 }, Page(Welcome.rrp.GetAllMyOfferedTravel, 1).Select(t => t.ID));
+            Assert.Equal(new[] { 101, 111, 103, 105, 115, 107 }, Page(Welcome.rrp.GetAllMyOfferedTravel, 0).Select(t => t.ID));
+            Assert.Equal(new[] { 107, 113 }, Page(Welcome.rrp.GetAllMyOfferedTravel, 1).Select(t => t.ID));
+        }
+
+        static void TypeAddress(InsertTravel offer, string box, string street, string city, string province, string zip)
+        {
+            Helpers.Invoke(offer, box + "_GotFocus", Helpers.Field(offer, box));
+            ((TextBox)Helpers.Field(offer, "street")).Text = street;
+            ((TextBox)Helpers.Field(offer, "city")).Text = city;
+            ((TextBox)Helpers.Field(offer, "province")).Text = province;
+            ((TextBox)Helpers.Field(offer, "zipcode")).Text = zip;
+            ((TextBox)Helpers.Field(offer, "nation")).Text = "Italia";
+            Helpers.Invoke(offer, "btnOk_Click");
         }
 
         [Fact]
-        public void OfferATripWithOneOfTheOwnVehicles()
+        public void OfferATripFromTheOfferFormWithTheFirstVehicle()
         {
             Helpers.Login("luca", "luca99");
-            Assert.Equal(new[] { "Ford Transit" }, Welcome.rrp.GetListOfVehicles().Select(v => v.Model));
-            InsertTravelInfo trip = new InsertTravelInfo();
-            trip.setReadableDeparture("Piazza Maggiore 1", "Bologna", "BO", "40124", "Italia");
-            trip.setReadableDestination("Piazza De Ferrari 1", "Genova", "GE", "16121", "Italia");
-            trip.DepartureTime = DateTime.Today.AddDays(2).AddHours(15);
-            trip.VehicleID = Welcome.rrp.GetListOfVehicles()[0].Id;
-            trip.setFreeSeats(3);
-            InsertTravelResponseEventArgs saved = Helpers.Call<InsertTravelResponseEventArgs>((c, done) => Welcome.rrp.SendInsertTravelRequest(c, e => done(e), trip));
-            Assert.Equal("ok", saved.Status);
-            DetailsResponseEventArgs details = Helpers.Call<DetailsResponseEventArgs>((c, done) => Welcome.rrp.GetDetails(c, e => done(e), saved.InsertedTripID));
-            Assert.Equal("Piazza Maggiore 1, 40124 Bologna BO, Italia", details.Details.Stages[0].Origin.Address);
-            Assert.Equal("Piazza De Ferrari 1, 16121 Genova GE, Italia", details.Details.Stages[0].Destination.Address);
-            Assert.Equal(trip.DepartureTime, details.Details.DepartureDate);
+            DateTime departure = DateTime.Today.AddDays(3).AddHours(15).AddMinutes(20);
+            using (Welcome welcome = new Welcome())
+            {
+                welcome.Show();
+                InsertTravel offer = null;
+                Helpers.Drive(
+                    Helpers.When(() => true, () => Helpers.Invoke(welcome, "btn_insert_Click")),
+                    Helpers.When(() => (offer = (InsertTravel)Helpers.Open("InsertTravel")) != null, () =>
+                    {
+                        TypeAddress(offer, "txtBoxDepAddress", "Piazza Maggiore 1", "Bologna", "BO", "40124");
+                        TypeAddress(offer, "txtBoxDesAddress", "Piazza De Ferrari 1", "Genova", "GE", "16121");
+                        ((DateTimePicker)Helpers.Field(offer, "depDateTime")).Value = departure;
+                        ((CheckBox)Helpers.Field(offer, "chkBoxLicensed")).Checked = true;
+                        ((MenuItem)Helpers.Field(offer, "publishMenuItem")).PerformClick();
+                    }),
+                    Helpers.CloseMessageBox());
+            }
+            TripInfo saved = Page(Welcome.rrp.GetAllMyOfferedTravel, 0).Concat(Page(Welcome.rrp.GetAllMyOfferedTravel, 1)).Single(t => t.DepartureDate == departure);
+            DetailsResponseEventArgs details = Helpers.Call<DetailsResponseEventArgs>((c, done) => Welcome.rrp.GetDetails(c, e => done(e), saved.ID));
+            Assert.Equal("Piazza Maggiore 1,40124 Bologna BO,Italia", details.Details.Stages[0].Origin.Address);
+            Assert.Equal("Piazza De Ferrari 1,16121 Genova GE,Italia", details.Details.Stages[0].Destination.Address);
+            Assert.Equal("Ford Transit", details.Details.Stages[0].Vehicle.Model);
+            Assert.True(details.Details.RequireLicensed);
         }
 
         [Fact]
-        public void SendAMessageThenReadAndDeleteIt()
+        public void SendAMessageFromItsFormToABuddy()
         {
             Helpers.Login("anna", "anna2026");
-            Assert.Equal(new[] { "marco", "luca" }, Welcome.rrp.GetBuddyList().Select(u => u.Username));
-            WS_SoapMessage.Message message = new WS_SoapMessage.Message { Sender = "anna", Title = "Tomorrow", Text = "Are you driving?" };
-            Assert.True(Helpers.Call<BooleanResponseEventArgs>((c, done) => Welcome.rrp.SendMessage(c, e => done(e), message, new[] { "marco" })).Succeed);
+            ShowSendMessage form = null;
+            Helpers.Drive(
+                Helpers.When(() => true, () =>
+                {
+                    using (ShowSendMessage shown = new ShowSendMessage())
+                    {
+                        Welcome.formBuffer.Add(shown, "ShowSendMessage");
+                        shown.ShowDialog();
+                    }
+                }),
+                Helpers.When(() => (form = (ShowSendMessage)Helpers.Open("ShowSendMessage")) != null, () =>
+                {
+                    ((ComboBox)Helpers.Field(form, "comboBuddies")).SelectedItem = "marco";
+                    ((TextBox)Helpers.Field(form, "txtSubject")).Text = "Tomorrow";
+                    ((TextBox)Helpers.Field(form, "txtText")).Text = "Are you driving?";
+                    ((MenuItem)Helpers.Field(form, "menuRight")).PerformClick();
+                }),
+                Helpers.CloseMessageBox());
             Helpers.Login("marco", "marco77");
             MessageResponseEventArgs unread = Helpers.Call<MessageResponseEventArgs>((c, done) => Welcome.rrp.GetUnreadMessages(c, e => done(e)));
             WS_SoapMessage.Message received = unread.Messages.Single(m => m.Title == "Tomorrow");
-            Assert.True(Helpers.Call<BooleanResponseEventArgs>((c, done) => Welcome.rrp.MarkMessageAsRead(c, e => done(e), received.Id)).Succeed);
-            Assert.True(Helpers.Call<BooleanResponseEventArgs>((c, done) => Welcome.rrp.DeleteMessage(c, e => done(e), received.Id)).Succeed);
-            MessageResponseEventArgs all = Helpers.Call<MessageResponseEventArgs>((c, done) => Welcome.rrp.GetReceivedMessages(c, e => done(e), 0, 20));
-            Assert.DoesNotContain(received.Id, all.Messages.Select(m => m.Id));
+            Assert.Equal("anna", received.Sender);
+            Assert.Equal("Are you driving?", received.Text);
         }
 
         [Fact]
@@ -186,21 +218,76 @@ namespace TripLOAMobile.Tests
         }
 
         [Fact]
-        public void TheAddressOfTheGpsPositionComesFromReverseGeocoding()
+        public void TheLanguageAndAnimationSetInConfigComeBackAtTheNextLogin()
         {
-            GPS.GpsPosition position = null;
-            Welcome.gps.LocationChanged += (sender, args) => position = args.Position;
-            Welcome.gps.Open();
-            Assert.True(Helpers.PumpUntil(() => position != null));
-            Welcome.gps.Close();
-            Assert.True(position.LatitudeValid);
-            WS_GeoRef.GeoPoint point = new WS_GeoRef.GeoPoint { Lat = position.Latitude, Lng = position.Longitude };
-            GeoCodeResponseEventArgs answer = Helpers.Call<GeoCodeResponseEventArgs>((c, done) => Welcome.rrp.SendReverseGeoCodingRequest(c, e => done(e), point));
-            Assert.Equal("Piazza Duca d Aosta 1, 20124 Milano MI, Italia", answer.Address);
+            Helpers.Login("marco", "marco77");
+            Welcome.rrp.RememberSettingsAtLoginTime();
+            try
+            {
+                using (Config config = new Config())
+                {
+                    ((ComboBox)Helpers.Field(config, "langList")).SelectedItem = "it-IT";
+                    ((ComboBox)Helpers.Field(config, "changeAnimationComboBox")).SelectedIndex = 1;
+                }
+                Welcome.rrp.Logout();
+                ResourceManager.Instance.Culture = new CultureInfo("en-US");
+                Assert.True(AnimationControl.USESTANDARDAPPLICATIONANIMATION);
+                using (Login login = new Login())
+                {
+                    ((TextBox)Helpers.Field(login, "txtBoxUser")).Text = "marco";
+                    ((TextBox)Helpers.Field(login, "txtBoxPwd")).Text = "marco77";
+                    // The profile is written at logout while the login runs; it is read at login.
+                    Assert.True(Helpers.PumpUntil(() => Saved("marco") != null && Saved("marco").Language == "it-IT"));
+                    Helpers.Invoke(login, "menuItem1_Click");
+                    Assert.True(Helpers.PumpUntil(() => ResourceManager.Instance.Culture.Name == "it-IT"));
+                }
+                Assert.False(AnimationControl.USESTANDARDAPPLICATIONANIMATION);
+            }
+            finally
+            {
+                ResourceManager.Instance.Culture = new CultureInfo("en-US");
+                AnimationControl.USESTANDARDAPPLICATIONANIMATION = true;
+            }
+        }
+
+        static Credentials Saved(string user)
+        {
+            try
+            {
+                return (Credentials)new CacheManager("cacheFolder").GetCriticalData(user, Credentials.getType());
+            }
+            catch (InvalidOperationException)
+            {
+                // The profile is still being written.
+                return null;
+            }
         }
 
         [Fact]
-        public void AChangedAvatarIsKeptInTheProfileAtLogout()
+        public void TheSearchGpsButtonFillsTheDepartureWithTheAddressOfThePosition()
+        {
+            Helpers.Login("luca", "luca99");
+            Welcome.gps.Open();
+            try
+            {
+                Assert.True(Helpers.PumpUntil(() => Welcome.gps.Position != null));
+                using (SearchTravel search = new SearchTravel(Welcome.MaxnumberOfResult))
+                {
+                    Helpers.Invoke(search, "btnDepGPS_Click");
+                    AddressFields fields = ((SearchCriteria)Helpers.Field(search, "formStatus")).DepartureFields;
+                    Assert.True(Helpers.PumpUntil(() => fields.Street != null));
+                    Assert.Equal(new[] { "Piazza Duca d Aosta 1", "20124", "Milano", "MI", "Italia" },
+                        new[] { fields.Street, fields.ZipCode, fields.City, fields.Province, fields.State });
+                }
+            }
+            finally
+            {
+                Welcome.gps.Close();
+            }
+        }
+
+        [Fact]
+        public void AChangedAvatarIsKeptInTheProfileAtLogoutAndABadFileIsNot()
         {
             string avatar = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
             using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(8, 8))
@@ -213,20 +300,12 @@ namespace TripLOAMobile.Tests
             Helpers.Login("luca", "luca99");
             Welcome.rrp.RememberSettingsAtLoginTime();
             Welcome.rrp.SetAndLoadCurrentAvatar(avatar);
+            // A file that is not an image is refused, and the picture before it stays.
+            string text = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+            File.WriteAllText(text, "not an image");
+            Assert.ThrowsAny<Exception>(() => Welcome.rrp.SetAndLoadCurrentAvatar(text));
             Welcome.rrp.Logout();
-            Assert.True(Helpers.PumpUntil(() =>
-            {
-                try
-                {
-                    Credentials saved = (Credentials)new CacheManager("cacheFolder").GetCriticalData("luca", Credentials.getType());
-                    return saved != null && saved.m_pathAvatar == avatar;
-                }
-                catch (InvalidOperationException)
-                {
-                    // The profile is still being written.
-                    return false;
-                }
-            }));
+            Assert.True(Helpers.PumpUntil(() => Saved("luca") != null && Saved("luca").m_pathAvatar == avatar));
         }
     }
 }

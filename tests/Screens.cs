@@ -67,6 +67,79 @@ namespace TripLOAMobile.Tests
             }
         }
 
+        static ListViewTravelControl Travels(Form list)
+        {
+            return (ListViewTravelControl)Helpers.Field(list, "travels");
+        }
+
+        static UserLink[] Links(Form list)
+        {
+            return Travels(list).Controls.OfType<UserLink>().Where(link => link.Text != "").ToArray();
+        }
+
+        static MenuItem Menu(Form form, string name)
+        {
+            return (MenuItem)Helpers.Field(form, name);
+        }
+
+        [Fact]
+        public void BackOnAListReachedWithBackToLeavesHomeWorking()
+        {
+            Helpers.Login("anna", "anna2026");
+            using (Welcome welcome = new Welcome())
+            {
+                welcome.Show();
+                Form list = null, details = null, profile = null, booked = null;
+                Helpers.Drive(
+                    Helpers.When(() => true, () => Helpers.Invoke(welcome, "btn_favs_Click")),
+                    Helpers.When(() => (list = Helpers.Open("ShowFavorites")) != null && Links(list).Any(),
+                        () => Helpers.Invoke(Travels(list), "link_Label_Click", Links(list)[0])),
+                    Helpers.When(() => (details = Helpers.Open("ShowDetails")) != null && Helpers.Field(details, "actualTrip") != null,
+                        () => Helpers.Invoke(details, "fldAuth_Click")),
+                    Helpers.When(() => (profile = Helpers.Open("ShowProfileInfo")) != null, () => Menu(profile, "menuItem3").PerformClick()),
+                    Helpers.When(() => Helpers.Open("ShowDetails") == null, () => Menu(list, "menuItem1").PerformClick()),
+                    Helpers.When(() => Helpers.Open("ShowFavorites") == null && welcome.Enabled, () => Helpers.Invoke(welcome, "btn_booked_Click")),
+                    Helpers.When(() => (booked = Helpers.Open("ShowBooked")) != null && Links(booked).Any(), () => Menu(booked, "menuItem1").PerformClick()));
+                Assert.True(welcome.Enabled);
+            }
+        }
+
+        [Fact]
+        public void RemovingAFavouriteInItsDetailsTakesItOffTheOpenList()
+        {
+            Helpers.Login("anna", "anna2026");
+            int removed = 0;
+            try
+            {
+                using (Welcome welcome = new Welcome())
+                {
+                    welcome.Show();
+                    Form list = null, details = null;
+                    ListViewTravelControl before = null;
+                    Helpers.Drive(
+                        Helpers.When(() => true, () => Helpers.Invoke(welcome, "btn_favs_Click")),
+                        Helpers.When(() => (list = Helpers.Open("ShowFavorites")) != null && Links(list).Any(), () =>
+                        {
+                            before = Travels(list);
+                            removed = Links(list)[0].Index;
+                            Helpers.Invoke(before, "link_Label_Click", Links(list)[0]);
+                        }),
+                        Helpers.When(() => (details = Helpers.Open("ShowDetails")) != null && Helpers.Field(details, "actualTrip") != null,
+                            () => Menu(details, "favOp").PerformClick()),
+                        Helpers.When(() => ((ShowDetails)details).NeedToReloadTheList, () => Menu(details, "menuItem1").PerformClick()),
+                        Helpers.When(() => Travels(list) != before && Links(list).Length == 5, () =>
+                        {
+                            Assert.DoesNotContain(removed, Links(list).Select(link => link.Index));
+                            Menu(list, "menuItem1").PerformClick();
+                        }));
+                }
+            }
+            finally
+            {
+                Helpers.Call<RemoteResourceProvider.BooleanResponseEventArgs>((c, done) => Welcome.rrp.SendAddToFavoritesRequest(c, e => done(e), removed));
+            }
+        }
+
         [Fact]
         public void ATripLinkOpensItsDetailsOnceAfterNextAndBack()
         {

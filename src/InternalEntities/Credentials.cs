@@ -118,11 +118,11 @@ namespace TripLOAMobile.InternalEntities
         {
             set
             {
-                this.m_pathAvatar = value;
                 // Loads at once, so an unreadable path makes the Bitmap constructor throw here
-                // rather than on first read.
+                // rather than on first read, and the last good path is kept.
                 if (value != null)
-                    this.avatar = new System.Drawing.Bitmap(this.m_pathAvatar);
+                    this.avatar = new System.Drawing.Bitmap(value);
+                this.m_pathAvatar = value;
             }
         }
         /// <summary>

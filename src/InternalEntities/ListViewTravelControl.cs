@@ -1243,6 +1243,7 @@ namespace TripLOAMobile.InternalEntities
             flag = true;
             stopAnimation();
             showDetails.ShowDialog();
+            ((ShowTravelList)FindForm()).DetailsClosed(showDetails);
             showDetails.Dispose();
         }
 

@@ -1,7 +1,7 @@
 // Stand-in for the TripLOA web services (a server that cannot be had here). It answers the
 // SOAP 1.1 document/literal wrapped requests of the program's own proxies (src/WS_*), routed by
 // the URL path (SoapUser.asmx, SoapTrip.asmx, SoapMessage.asmx, SoapGeoRef.asmx), on a loopback
-// port that the program reaches as its HTTP proxy. Usage: TripLOAServer.exe PORT [SEED]
+// port that the program reaches as its HTTP proxy. Usage: TripLOAServer.exe PORT
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,8 +33,7 @@ namespace TripLOAServer
         static void Main(string[] args)
         {
             int port = int.Parse(args[0]);
-            string seed = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml");
-            services = new Services(Seed.Load(seed));
+            services = new Services(Seed.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml")));
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Console.WriteLine("TripLOA services on 127.0.0.1:" + port);

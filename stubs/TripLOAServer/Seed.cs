@@ -82,6 +82,7 @@ namespace TripLOAServer
         [XmlAttribute] public int Vehicle;
         [XmlAttribute] public bool Draft;
         [XmlAttribute] public bool Smoker;
+        [XmlAttribute] public bool Licensed;
         [XmlAttribute] public string Notes = "";
         public List<Booking> Bookings = new List<Booking>();
 

@@ -133,7 +133,7 @@ namespace TripLOAServer
                 TripWS.FullTripInfo details = new TripWS.FullTripInfo {
                     ID = trip.Id, Owner = TripUser(UserOf(trip.Owner)), Departure = Typed(from), Arrival = Typed(to),
                     DepartureDate = trip.Departure, ReservationExpirationDate = trip.Departure, EstimatedBudget = trip.Budget,
-                    AcceptSmoker = trip.Smoker, RequireLicensed = false, Draft = trip.Draft, Notes = trip.Notes,
+                    AcceptSmoker = trip.Smoker, RequireLicensed = trip.Licensed, Draft = trip.Draft, Notes = trip.Notes,
                     FreeSeats = (byte)(vehicle.Seats - BusySeats(trip)),
                     ReservatedUsers = trip.Bookings.Select(r => TripUser(UserOf(r.User))).ToArray(),
                     IsBooked = trip.Bookings.Any(r => r.User == caller.Id), IsInFavorites = caller.Favorites.Contains(trip.Id),
@@ -164,7 +164,7 @@ namespace TripLOAServer
                     From = Nearest(Coords(stage.Origin.Coords)).Name, To = Nearest(Coords(stage.Destination.Coords)).Name,
                     Days = (departure.Date - DateTime.Today).Days, Time = departure.ToString("HH:mm"),
                     Budget = trip.EstimatedBudget ?? 0, Vehicle = stage.Vehicle.Id, Draft = trip.Draft,
-                    Smoker = trip.AcceptSmoker ?? false, Notes = trip.Notes ?? "" };
+                    Smoker = trip.AcceptSmoker ?? false, Licensed = trip.RequireLicensed ?? false, Notes = trip.Notes ?? "" };
                 seed.Trips.Add(saved);
                 return Ok(new TripWS.WSInt { Payload = saved.Id });
             }
@@ -444,11 +444,11 @@ namespace TripLOAServer
         }
 
         /// <summary>
-        /// An address as reverse geocoding gives it: "Street, ZIP City Province, State".
+        /// An address as reverse geocoding gives it: "Street,ZIP City Province,State".
         /// </summary>
         static string Readable(Place p)
         {
-            return p.Street + ", " + p.Zip + " " + p.City + " " + p.Province + ", " + p.State;
+            return p.Street + "," + p.Zip + " " + p.City + " " + p.Province + "," + p.State;
         }
 
         static string CoordsOf(Place p)
