@@ -135,20 +135,24 @@ namespace TripLOAMobile
 
         /// <summary>
         /// Called when the details of a trip of the list close. When they changed a booking or a
-        /// favourite, the list is asked again from its first answer up to the page on screen. The
-        /// search results stay as found, and a list that is closing too asks nothing.
+        /// favourite, the list is asked again from its first answer up to the page on screen, once
+        /// the tap that opened them has been handled. The search results stay as found, and a list
+        /// that is closing too asks nothing.
         /// </summary>
         internal void DetailsClosed(ShowDetails details)
         {
             if (!details.NeedToReloadTheList || this is ShowSearchResults
                 || Welcome.formBuffer.GetFormNames().FirstOrDefault() != GetType().Name)
                 return;
-            reloadToPage = travels.ActualNumberPage;
-            Controls.Remove(travels);
-            travels.Dispose();
-            AddTravelList(travels.TravelsAreBookable);
-            numberOfRequest = 0;
-            RequestTravels();
+            BeginInvoke(new MethodInvoker(() =>
+            {
+                reloadToPage = travels.ActualNumberPage;
+                Controls.Remove(travels);
+                travels.Dispose();
+                AddTravelList(travels.TravelsAreBookable);
+                numberOfRequest = 0;
+                RequestTravels();
+            }));
         }
 
         protected override void AddMenusToDictionary()

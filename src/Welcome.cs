@@ -487,11 +487,7 @@ namespace TripLOAMobile
         protected override void OnActivated(EventArgs e)
         {
             if (rrp.IsLogged())
-            {
-                // The greeting is added here too, where focus events do not reach the form.
-                OnGotFocus(e);
             base.OnActivated(e);
-            }
         }
 
         protected override void OnGotFocus(EventArgs e)
@@ -538,6 +534,9 @@ namespace TripLOAMobile
                 loginShown = true;
                 m_LoginForm.ShowDialog();
                 loginShown = false;
+                // The greeting gets the user's name here too: neither focus nor activation
+                // reaches this form when the login dialog closes.
+                OnGotFocus(e);
                 if (rrp.IsLogged() && rrp.GetCurrentAvatar() != null)
                     btn_avatar.Image = rrp.GetCurrentAvatar();
             }    

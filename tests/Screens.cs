@@ -77,9 +77,40 @@ namespace TripLOAMobile.Tests
             return Travels(list).Controls.OfType<UserLink>().Where(link => link.Text != "").ToArray();
         }
 
+        /// <summary>
+        /// A tap on a trip's link, as the window delivers it: press, click, release.
+        /// </summary>
+        static void Tap(UserLink link)
+        {
+            MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnClick", "OnMouseUp" })
+                link.GetType().GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(link, new object[] { step == "OnClick" ? EventArgs.Empty : press });
+        }
+
         static MenuItem Menu(Form form, string name)
         {
             return (MenuItem)Helpers.Field(form, name);
+        }
+
+        [Fact]
+        public void LoggingInFromWelcomeGreetsTheUserByName()
+        {
+            Helpers.Login("luca", "luca99");
+            Welcome.rrp.Logout();
+            using (Welcome welcome = new Welcome())
+            {
+                Form login = null;
+                Helpers.Drive(
+                    Helpers.When(() => true, welcome.Show),
+                    Helpers.When(() => (login = Helpers.Open("Login")) != null, () =>
+                    {
+                        ((TextBox)Helpers.Field(login, "txtBoxUser")).Text = "luca";
+                        ((TextBox)Helpers.Field(login, "txtBoxPwd")).Text = "luca99";
+                        Helpers.Invoke(login, "menuItem1_Click");
+                    }));
+                Assert.True(Helpers.PumpUntil(() => ((Control)Helpers.Field(welcome, "lbl_welcome")).Text == "Welcome luca!"));
+            }
         }
 
         [Fact]
@@ -93,7 +124,7 @@ namespace TripLOAMobile.Tests
                 Helpers.Drive(
                     Helpers.When(() => true, () => Helpers.Invoke(welcome, "btn_favs_Click")),
                     Helpers.When(() => (list = Helpers.Open("ShowFavorites")) != null && Links(list).Any(),
-                        () => Helpers.Invoke(Travels(list), "link_Label_Click", Links(list)[0])),
+                        () => Tap(Links(list)[0])),
                     Helpers.When(() => (details = Helpers.Open("ShowDetails")) != null && Helpers.Field(details, "actualTrip") != null,
                         () => Helpers.Invoke(details, "fldAuth_Click")),
                     Helpers.When(() => (profile = Helpers.Open("ShowProfileInfo")) != null, () => Menu(profile, "menuItem3").PerformClick()),
@@ -122,7 +153,7 @@ namespace TripLOAMobile.Tests
                         {
                             before = Travels(list);
                             removed = Links(list)[0].Index;
-                            Helpers.Invoke(before, "link_Label_Click", Links(list)[0]);
+                            Tap(Links(list)[0]);
                         }),
                         Helpers.When(() => (details = Helpers.Open("ShowDetails")) != null && Helpers.Field(details, "actualTrip") != null,
                             () => Menu(details, "favOp").PerformClick()),
