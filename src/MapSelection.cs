@@ -13,7 +13,7 @@ namespace TripLOAMobile
     public class MapSelection : LocalizedForm
     {
         /// <summary>
-        /// Where the map opens when neither a point nor a GPS fix is known.
+        /// Where the map opens when no point is given.
         /// </summary>
         private const double defaultLatitude = 45.4642, defaultLongitude = 9.19;
 
@@ -83,17 +83,8 @@ namespace TripLOAMobile
         public MapSelection()
         {
             InitializeComponent();
-            // The map opens on the GPS fix when there is one.
-            if (Welcome.gps.Opened && Welcome.gps.Position != null && Welcome.gps.Position.LatitudeValid)
-            {
-                map.CenterLatitude = Welcome.gps.Position.Latitude;
-                map.CenterLongitude = Welcome.gps.Position.Longitude;
-            }
-            else
-            {
-                map.CenterLatitude = defaultLatitude;
-                map.CenterLongitude = defaultLongitude;
-            }
+            map.CenterLatitude = defaultLatitude;
+            map.CenterLongitude = defaultLongitude;
             AddMenusToDictionary();
             UpdateResources();
         }

@@ -146,10 +146,11 @@ namespace TripLOAMobile
                 return;
             BeginInvoke(new MethodInvoker(() =>
             {
-                reloadToPage = travels.ActualNumberPage;
-                Controls.Remove(travels);
-                travels.Dispose();
-                AddTravelList(travels.TravelsAreBookable);
+                ListViewTravelControl shown = travels;
+                reloadToPage = shown.ActualNumberPage;
+                AddTravelList(shown.TravelsAreBookable);
+                Controls.Remove(shown);
+                shown.Dispose();
                 numberOfRequest = 0;
                 RequestTravels();
             }));

@@ -27,7 +27,7 @@ namespace TripLOAMobile.Tests
             return criteria;
         }
 
-        static TripInfo[] Page(Action<System.Windows.Forms.Control, TripListResponseHandler, int> list, int page)
+        static TripInfo[] Page(Action<Control, TripListResponseHandler, int> list, int page)
         {
             TripListResponseEventArgs answer = Helpers.Call<TripListResponseEventArgs>((c, done) => list(c, e => done(e), page));
             Assert.Equal("ok", answer.Status);
@@ -67,12 +67,12 @@ namespace TripLOAMobile.Tests
         {
             Helpers.Login("luca", "luca99");
             TripListResponseEventArgs answer = null;
-            using (System.Windows.Forms.Form requirer = new System.Windows.Forms.Form())
+            using (Form requirer = new Form())
             {
                 IntPtr handle = requirer.Handle;
                 Welcome.rrp.SendSearchRequest(requirer, e => answer = e, MilanoToTorino(""));
                 DisplayAlternativeAddresses chooser = null;
-                Assert.True(Helpers.PumpUntil(() => (chooser = System.Windows.Forms.Application.OpenForms.OfType<DisplayAlternativeAddresses>().FirstOrDefault()) != null));
+                Assert.True(Helpers.PumpUntil(() => (chooser = Application.OpenForms.OfType<DisplayAlternativeAddresses>().FirstOrDefault()) != null));
                 chooser.Invoke(new Action(Welcome.formBuffer.Close));
                 Assert.True(Helpers.PumpUntil(() => answer != null), "the search form stays locked");
             }
@@ -212,7 +212,7 @@ namespace TripLOAMobile.Tests
                 Assert.Equal("Your trip 101 leaves soon", ((System.Collections.Generic.List<string>)Helpers.Field(list, "commentTravel"))[0]);
                 view.Show();
                 Assert.True(Helpers.PumpUntil(() => (int)Helpers.Field(list, "next") == 5));
-                ((System.Windows.Forms.MenuItem)Helpers.Field(view, "menuRight")).PerformClick();
+                ((MenuItem)Helpers.Field(view, "menuRight")).PerformClick();
                 Assert.True(Helpers.PumpUntil(() => list.ActualNumberPage == 1 && list.NowIsInTheLastPage()));
             }
         }

@@ -32,39 +32,11 @@ namespace TripLOAMobile.WS_GeoRef {
         }
         
         /// <remarks/>
-        public System.IAsyncResult BegingeoCoding(string state, string city, string country, string street, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("geoCoding", new object[] {
-                        state,
-                        city,
-                        country,
-                        street}, callback, asyncState);
-        }
-        
-        /// <remarks/>
-        public WSGeoLoc EndgeoCoding(System.IAsyncResult asyncResult) {
-            object[] results = this.EndInvoke(asyncResult);
-            return ((WSGeoLoc)(results[0]));
-        }
-        
-        /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://triploa.example/service/soap/reverseGeoCoding", RequestNamespace="http://triploa.example/service/soap/", ResponseNamespace="http://triploa.example/service/soap/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public WSGeoLoc reverseGeoCoding(double lat, double lng) {
             object[] results = this.Invoke("reverseGeoCoding", new object[] {
                         lat,
                         lng});
-            return ((WSGeoLoc)(results[0]));
-        }
-        
-        /// <remarks/>
-        public System.IAsyncResult BeginreverseGeoCoding(double lat, double lng, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("reverseGeoCoding", new object[] {
-                        lat,
-                        lng}, callback, asyncState);
-        }
-        
-        /// <remarks/>
-        public WSGeoLoc EndreverseGeoCoding(System.IAsyncResult asyncResult) {
-            object[] results = this.EndInvoke(asyncResult);
             return ((WSGeoLoc)(results[0]));
         }
     }
@@ -79,8 +51,6 @@ namespace TripLOAMobile.WS_GeoRef {
         private string statusField;
         
         private string messageField;
-        
-        private string cacheIDField;
         
         /// <remarks/>
         public string Status {
@@ -99,16 +69,6 @@ namespace TripLOAMobile.WS_GeoRef {
             }
             set {
                 this.messageField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string CacheID {
-            get {
-                return this.cacheIDField;
-            }
-            set {
-                this.cacheIDField = value;
             }
         }
     }

@@ -30,37 +30,11 @@ namespace TripLOAMobile.WS_SoapLogin {
         }
         
         /// <remarks/>
-        public System.IAsyncResult Beginlogin(string username, string password, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("login", new object[] {
-                        username,
-                        password}, callback, asyncState);
-        }
-        
-        /// <remarks/>
-        public WSUser Endlogin(System.IAsyncResult asyncResult) {
-            object[] results = this.EndInvoke(asyncResult);
-            return ((WSUser)(results[0]));
-        }
-        
-        /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://triploa.example/service/soap/getProfile", RequestNamespace="http://triploa.example/service/soap/", ResponseNamespace="http://triploa.example/service/soap/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public WSUserProfile getProfile(string authToken, int userID) {
             object[] results = this.Invoke("getProfile", new object[] {
                         authToken,
                         userID});
-            return ((WSUserProfile)(results[0]));
-        }
-        
-        /// <remarks/>
-        public System.IAsyncResult BegingetProfile(string authToken, int userID, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("getProfile", new object[] {
-                        authToken,
-                        userID}, callback, asyncState);
-        }
-        
-        /// <remarks/>
-        public WSUserProfile EndgetProfile(System.IAsyncResult asyncResult) {
-            object[] results = this.EndInvoke(asyncResult);
             return ((WSUserProfile)(results[0]));
         }
         
@@ -73,18 +47,6 @@ namespace TripLOAMobile.WS_SoapLogin {
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginGetUserVehicleList(string authToken, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("GetUserVehicleList", new object[] {
-                        authToken}, callback, asyncState);
-        }
-        
-        /// <remarks/>
-        public WSUserVehicle EndGetUserVehicleList(System.IAsyncResult asyncResult) {
-            object[] results = this.EndInvoke(asyncResult);
-            return ((WSUserVehicle)(results[0]));
-        }
-        
-        /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://triploa.example/service/soap/GetBuddyList", RequestNamespace="http://triploa.example/service/soap/", ResponseNamespace="http://triploa.example/service/soap/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public WSUser GetBuddyList(string authToken) {
             object[] results = this.Invoke("GetBuddyList", new object[] {
@@ -93,34 +55,10 @@ namespace TripLOAMobile.WS_SoapLogin {
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginGetBuddyList(string authToken, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("GetBuddyList", new object[] {
-                        authToken}, callback, asyncState);
-        }
-        
-        /// <remarks/>
-        public WSUser EndGetBuddyList(System.IAsyncResult asyncResult) {
-            object[] results = this.EndInvoke(asyncResult);
-            return ((WSUser)(results[0]));
-        }
-        
-        /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://triploa.example/service/soap/GetUserNotificationsList", RequestNamespace="http://triploa.example/service/soap/", ResponseNamespace="http://triploa.example/service/soap/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public WSNotification GetUserNotificationsList(string authToken) {
             object[] results = this.Invoke("GetUserNotificationsList", new object[] {
                         authToken});
-            return ((WSNotification)(results[0]));
-        }
-        
-        /// <remarks/>
-        public System.IAsyncResult BeginGetUserNotificationsList(string authToken, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("GetUserNotificationsList", new object[] {
-                        authToken}, callback, asyncState);
-        }
-        
-        /// <remarks/>
-        public WSNotification EndGetUserNotificationsList(System.IAsyncResult asyncResult) {
-            object[] results = this.EndInvoke(asyncResult);
             return ((WSNotification)(results[0]));
         }
     }
@@ -140,8 +78,6 @@ namespace TripLOAMobile.WS_SoapLogin {
         
         private string messageField;
         
-        private string cacheIDField;
-        
         /// <remarks/>
         public string Status {
             get {
@@ -159,16 +95,6 @@ namespace TripLOAMobile.WS_SoapLogin {
             }
             set {
                 this.messageField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string CacheID {
-            get {
-                return this.cacheIDField;
-            }
-            set {
-                this.cacheIDField = value;
             }
         }
     }
@@ -283,8 +209,6 @@ namespace TripLOAMobile.WS_SoapLogin {
         
         private System.Nullable<float> co2EmissionField;
         
-        private System.Nullable<float> fuelConsumptionField;
-        
         private VehicleTypes vehicleClassField;
         
         private int maxSeatNumberField;
@@ -317,17 +241,6 @@ namespace TripLOAMobile.WS_SoapLogin {
             }
             set {
                 this.co2EmissionField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public System.Nullable<float> FuelConsumption {
-            get {
-                return this.fuelConsumptionField;
-            }
-            set {
-                this.fuelConsumptionField = value;
             }
         }
         
