@@ -47,8 +47,37 @@ namespace TripLOAMobile.Tests
 
         internal static RemoteResourceProvider.LoginEventArgs Login(string user, string password)
         {
-            return Call<RemoteResourceProvider.LoginEventArgs>((c, done) =>
+            RemoteResourceProvider.LoginEventArgs answer = Call<RemoteResourceProvider.LoginEventArgs>((c, done) =>
                 Welcome.rrp.SendLoginRequest(user, password, false, c, e => done(e)));
+            AwaitSaves();
+            return answer;
+        }
+
+        internal static void Logout()
+        {
+            Welcome.rrp.Logout();
+            AwaitSaves();
+        }
+
+        /// <summary>
+        /// The program writes a profile on a pool thread, into a file that it shares with no one.
+        /// Waits until every work item queued before this call has ended, so that no write is
+        /// under way when a test reads the profile or the program writes it again.
+        /// </summary>
+        static void AwaitSaves()
+        {
+            using (ManualResetEvent reached = new ManualResetEvent(false))
+            {
+                ThreadPool.QueueUserWorkItem(state => reached.Set());
+                Assert.True(reached.WaitOne(30000));
+            }
+            Assert.True(PumpUntil(() =>
+            {
+                int free, max, io;
+                ThreadPool.GetAvailableThreads(out free, out io);
+                ThreadPool.GetMaxThreads(out max, out io);
+                return free == max;
+            }));
         }
 
         /// <summary>

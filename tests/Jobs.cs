@@ -229,15 +229,14 @@ namespace TripLOAMobile.Tests
                     ((ComboBox)Helpers.Field(config, "langList")).SelectedItem = "it-IT";
                     ((ComboBox)Helpers.Field(config, "changeAnimationComboBox")).SelectedIndex = 1;
                 }
-                Welcome.rrp.Logout();
+                Helpers.Logout();
                 ResourceManager.Instance.Culture = new CultureInfo("en-US");
                 Assert.True(AnimationControl.USESTANDARDAPPLICATIONANIMATION);
                 using (Login login = new Login())
                 {
                     ((TextBox)Helpers.Field(login, "txtBoxUser")).Text = "marco";
                     ((TextBox)Helpers.Field(login, "txtBoxPwd")).Text = "marco77";
-                    // The profile is written at logout while the login runs; it is read at login.
-                    Assert.True(Helpers.PumpUntil(() => Saved("marco") != null && Saved("marco").Language == "it-IT"));
+                    Assert.Equal("it-IT", Saved("marco").Language);
                     Helpers.Invoke(login, "menuItem1_Click");
                     Assert.True(Helpers.PumpUntil(() => ResourceManager.Instance.Culture.Name == "it-IT"));
                 }
@@ -252,15 +251,7 @@ namespace TripLOAMobile.Tests
 
         static Credentials Saved(string user)
         {
-            try
-            {
-                return (Credentials)new CacheManager("cacheFolder").GetCriticalData(user, Credentials.getType());
-            }
-            catch (InvalidOperationException)
-            {
-                // The profile is still being written.
-                return null;
-            }
+            return (Credentials)new CacheManager("cacheFolder").GetCriticalData(user, Credentials.getType());
         }
 
         [Fact]
@@ -296,7 +287,7 @@ namespace TripLOAMobile.Tests
             // what earlier logins changed.
             Helpers.Login("luca", "luca99");
             Welcome.rrp.RememberSettingsAtLoginTime();
-            Welcome.rrp.Logout();
+            Helpers.Logout();
             Helpers.Login("luca", "luca99");
             Welcome.rrp.RememberSettingsAtLoginTime();
             Welcome.rrp.SetAndLoadCurrentAvatar(avatar);
@@ -304,8 +295,8 @@ namespace TripLOAMobile.Tests
             string text = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
             File.WriteAllText(text, "not an image");
             Assert.ThrowsAny<Exception>(() => Welcome.rrp.SetAndLoadCurrentAvatar(text));
-            Welcome.rrp.Logout();
-            Assert.True(Helpers.PumpUntil(() => Saved("luca") != null && Saved("luca").m_pathAvatar == avatar));
+            Helpers.Logout();
+            Assert.Equal(avatar, Saved("luca").m_pathAvatar);
         }
     }
 }

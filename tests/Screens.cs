@@ -97,7 +97,7 @@ namespace TripLOAMobile.Tests
         public void LoggingInFromWelcomeGreetsTheUserByName()
         {
             Helpers.Login("luca", "luca99");
-            Welcome.rrp.Logout();
+            Helpers.Logout();
             using (Welcome welcome = new Welcome())
             {
                 Form login = null;
