@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using TripLOAMobile.InternalEntities;
 using Message = TripLOAMobile.WS_SoapMessage.Message;
@@ -28,22 +27,11 @@ namespace TripLOAMobile.Tests
                 rows.SelectedIndex = 1;
                 Assert.True(Helpers.PumpUntil(() => ((Control)Helpers.Field(box, "animation")).Visible == false));
                 rows.SelectedIndex = 0;
-                // The answer to the deletion shows a message box; it is closed from another thread.
-                Thread closer = new Thread(() =>
-                {
-                    for (int i = 0; i < 600; i++, Thread.Sleep(50))
-                    {
-                        Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                        if (shown != null)
-                        {
-                            shown.Invoke(new Action(shown.Close));
-                            return;
-                        }
-                    }
-                });
-                closer.Start();
-                typeof(ShowMessageBox).GetMethod("btnDelete_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { null, EventArgs.Empty });
-                Assert.True(Helpers.PumpUntil(() => !closer.IsAlive && ((Control)Helpers.Field(box, "animation")).Visible == false));
+                // The answer to the deletion shows a message box, closed as its Ok would.
+                Helpers.Drive(
+                    Helpers.When(() => true, () => Helpers.Invoke(box, "btnDelete_Click")),
+                    Helpers.CloseMessageBox());
+                Assert.True(Helpers.PumpUntil(() => ((Control)Helpers.Field(box, "animation")).Visible == false));
                 Message[] messages = (Message[])Helpers.Field(box, "messages");
                 Assert.Equal(new[] { "luca : Luggage" }, rows.Items.Cast<string>());
                 Assert.Equal(new[] { "Luggage" }, messages.Select(m => m.Title));
@@ -202,7 +190,7 @@ namespace TripLOAMobile.Tests
                 WS_SoapLogin.ProfileInfo luca = new WS_SoapLogin.ProfileInfo { Username = "luca", Interests = new string[0], Feedbacks = new WS_SoapLogin.Feedback[0] };
                 using (ShowProfileInfo profile = new ShowProfileInfo(luca, 0, false))
                 {
-                    typeof(ShowProfileInfo).GetMethod("ShowProfileInfo_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(profile, new object[] { null, EventArgs.Empty });
+                    Helpers.Invoke(profile, "ShowProfileInfo_Load");
                     Assert.Equal("ShowSearchResults", Helpers.Field(profile, "parent"));
                     Assert.Equal("Back to Search results", ((MenuItem)Helpers.Field(profile, "menuItem3")).Text);
                 }
