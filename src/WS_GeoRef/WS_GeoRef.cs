@@ -17,7 +17,7 @@ namespace TripLOAMobile.WS_GeoRef {
         
         /// <remarks/>
         public SoapGeoRef() {
-            this.Url = "http://triploa.example/service/soap/SoapGeoRef.asmx";
+            this.Url = "https://triploa.example/service/soap/SoapGeoRef.asmx";
         }
         
         /// <remarks/>

@@ -17,7 +17,7 @@ namespace TripLOAMobile.WS_SoapLogin {
         
         /// <remarks/>
         public SoapUser() {
-            this.Url = "http://triploa.example/service/soap/SoapUser.asmx";
+            this.Url = "https://triploa.example/service/soap/SoapUser.asmx";
         }
         
         /// <remarks/>

@@ -19,7 +19,7 @@ namespace TripLOAMobile.WS_SoapMessage {
         /// construction, because every call reads it.
         /// </summary>
         public SoapMessage() {
-            this.Url = "http://triploa.example/service/soap/SoapMessage.asmx";
+            this.Url = "https://triploa.example/service/soap/SoapMessage.asmx";
         }
         
         /// <remarks/>

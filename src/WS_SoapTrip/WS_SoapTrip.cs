@@ -24,7 +24,7 @@ namespace TripLOAMobile.WS_SoapTrip {
         /// endpoint.
         /// </summary>
         public SoapTrip() {
-            this.Url = "http://service.triploa.example/service/soap/SoapTrip.asmx";
+            this.Url = "https://service.triploa.example/service/soap/SoapTrip.asmx";
         }
         
         /// <summary>

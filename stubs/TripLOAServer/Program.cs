@@ -1,13 +1,18 @@
 // Stand-in for the TripLOA web services (a server that cannot be had here). It answers the
 // SOAP 1.1 document/literal wrapped requests of the program's own proxies (src/WS_*), routed by
 // the URL path (SoapUser.asmx, SoapTrip.asmx, SoapMessage.asmx, SoapGeoRef.asmx), on a loopback
-// port that the program reaches as its HTTP proxy. Usage: TripLOAServer.exe PORT
+// port that the program reaches as its HTTP proxy. The program's https requests come as CONNECT
+// tunnels, answered with TLS under the certificate of CERTIFICATE.pfx (certificate.sh makes it).
+// Usage: TripLOAServer.exe PORT CERTIFICATE.pfx
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Authentication;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Web.Services.Protocols;
@@ -30,9 +35,12 @@ namespace TripLOAServer
 
         static Services services;
 
+        static X509Certificate2 certificate;
+
         static void Main(string[] args)
         {
             int port = int.Parse(args[0]);
+            certificate = new X509Certificate2(args[1], "");
             services = new Services(Seed.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml")));
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
@@ -54,13 +62,14 @@ namespace TripLOAServer
                     while (ServeRequest(stream)) { }
                 }
                 catch (IOException) { }
+                catch (AuthenticationException) { }
             }
         }
 
         /// <summary>
         /// Reads one HTTP request and answers it; false when the connection is to be closed.
         /// </summary>
-        static bool ServeRequest(NetworkStream stream)
+        static bool ServeRequest(Stream stream)
         {
             string requestLine = ReadLine(stream);
             if (string.IsNullOrEmpty(requestLine))
@@ -70,6 +79,16 @@ namespace TripLOAServer
             {
                 int colon = line.IndexOf(':');
                 headers[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
+            }
+            if (requestLine.StartsWith("CONNECT "))
+            {
+                Write(stream, "HTTP/1.1 200 Connection established\r\n\r\n");
+                using (SslStream tunnel = new SslStream(stream))
+                {
+                    tunnel.AuthenticateAsServer(certificate);
+                    while (ServeRequest(tunnel)) { }
+                }
+                return false;
             }
             string value;
             if (headers.TryGetValue("Expect", out value) && value.StartsWith("100"))
