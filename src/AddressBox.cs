@@ -22,6 +22,8 @@ namespace TripLOAMobile
         {
             InitializeComponent();
             m_fields = new String[5];
+            // Until TextFormat is set, the whole default view format is one block.
+            m_Blocks = new String[] { m_ViewFormat };
         }
 
         #region Set Property

@@ -158,7 +158,8 @@ namespace TripLOAMobile
         protected override void OnPaint(PaintEventArgs e)
         {
 
-            using (Graphics g = e.Graphics)
+            // The paint's own Graphics stays open for base.OnPaint and the Paint subscribers.
+            Graphics g = e.Graphics;
             {
                 g.DrawImage(this.m_DoubleBuffer, 0, 0);
             }

@@ -82,7 +82,12 @@ namespace TripLOAMobile
         public void setFramesAnimation(Bitmap[] listOfFrames)
         {
             // The frames are copied into a new list, so later changes to the caller's array do not
-            // affect the animation.
+            // affect the animation. They replace those of the default set, which are released,
+            // and have no border.
+            if (frames != null)
+                foreach (Bitmap frame in frames)
+                    frame.Dispose();
+            this.usingStandardApplicationAnimation = false;
             frames = new List<Bitmap>(listOfFrames);
             // The array must hold at least one bitmap. The control takes the size of the first
             // one.
@@ -238,6 +243,14 @@ namespace TripLOAMobile
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // The timer stops with it, and the brush and frames are released.
+                fTimer.Dispose();
+                brushBackGround.Dispose();
+                foreach (Bitmap frame in frames)
+                    frame.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -174,6 +174,12 @@ namespace TripLOAMobile
                 // Drops the trailing '^', so credentials with a password go to the bare file name.
                 encodedPath.Remove(encodedPath.Length - 1, 1);
             }
+            else if (File.Exists(encodedPath.ToString(0, encodedPath.Length - 1)))
+            {
+                // The bare copy, with the password saved before, is removed too, so that the
+                // profile is read and listed as saved now.
+                File.Delete(encodedPath.ToString(0, encodedPath.Length - 1));
+            }
 
             using (FileStream stream = File.Open(encodedPath.ToString(), FileMode.Create))
             {
@@ -243,9 +249,10 @@ namespace TripLOAMobile
                 encodedPath.Append(pwdTagChar);
             }
 
+            FileStream fileStream = null;
             try
             {
-                FileStream fileStream = File.Open(encodedPath.ToString(), FileMode.Open);
+                fileStream = File.Open(encodedPath.ToString(), FileMode.Open);
                 Rijndael rijndael = Rijndael.Create();
                 // Key and IV come from this device, so a file written elsewhere fails to decrypt
                 // here. A padding error ends in null.
@@ -266,6 +273,12 @@ namespace TripLOAMobile
             }
             catch (IOException)
             {
+            }
+            finally
+            {
+                // Closed on every path, so a file that fails to read is not left locked.
+                if (fileStream != null)
+                    fileStream.Close();
             }
 
             // Crypto, access and IO errors, including a missing file, all return null.
@@ -348,11 +361,12 @@ namespace TripLOAMobile
             }
 
             SerializeData(updatingID.ToString(), updatedValue);
+            // Taken before trimming, which may drop this very id.
+            CachingInfo associatedInfo = m_infoTracer[updatingID];
 
             //manage cache size, discard old values
             CheckCacheSize();
 
-            CachingInfo associatedInfo = m_infoTracer[updatingID];
             // New ids start at version 0, so the first update returns 1, the second 2, and so on.
             return ++associatedInfo.VersionAtt; // after the assignment method returns the new assigned version
         }
@@ -388,7 +402,8 @@ namespace TripLOAMobile
             //manage cache size, discard old values
             CheckCacheSize();
 
-            return m_infoTracer[updatingID].VersionAtt;
+            // Read from the entry kept above, as trimming may drop this very id.
+            return associatedInfo.VersionAtt;
         }
 
         /// <summary>
@@ -572,7 +587,7 @@ namespace TripLOAMobile
 
             foreach (FileInfo dataFile in dataFiles)
             {
-                if ((now - dataFile.LastAccessTime) >= olderThan)
+                if ((now - dataFile.LastAccessTime) >= olderThan && dataFile.Name != tracingTableFile)
                 {
                     m_infoTracer.Remove(int.Parse(dataFile.Name));
                     dataFile.Delete();
@@ -603,6 +618,9 @@ namespace TripLOAMobile
             // written can be among those removed.
             foreach (FileInfo dataFile in dataFilesByTime)
             {
+                // The tracing table, stored here by Dispose, is no cached value and stays.
+                if (dataFile.Name == tracingTableFile)
+                    continue;
                 // File names are read back as ids, matching the names written by SerializeData.
                 m_infoTracer.Remove(int.Parse(dataFile.Name));
                 totalDataSize -= dataFile.Length;

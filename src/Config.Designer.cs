@@ -41,6 +41,8 @@ namespace TripLOAMobile
             {
                 components.Dispose();
             }
+            if (disposing)
+                m_DoubleBuffer.Dispose();
             base.Dispose(disposing);
         }
 
@@ -360,6 +362,10 @@ namespace TripLOAMobile
             if (Welcome.gps.Opened)
             {
                 updateDataHandler = new EventHandler(UpdateData);
+                // Checking the GPS box in the constructor has subscribed them already: once is
+                // enough, as leaving removes them once.
+                Welcome.gps.DeviceStateChanged -= new Gps.DeviceStateChangedEventHandler(updateDS);
+                Welcome.gps.LocationChanged -= new Gps.LocationChangedEventHandler(updateLC);
                 Welcome.gps.DeviceStateChanged += new Gps.DeviceStateChangedEventHandler(updateDS);
                 Welcome.gps.LocationChanged += new Gps.LocationChangedEventHandler(updateLC);
             }
@@ -554,10 +560,7 @@ namespace TripLOAMobile
                     graphics.FillPolygon(brush, points);
                 }
             }
-            using (Graphics graphics = e.Graphics)
-            {
-                graphics.DrawImage(m_DoubleBuffer, 0, 0);
-            }
+            e.Graphics.DrawImage(m_DoubleBuffer, 0, 0);
         }
         private void settingsTab_Paint(object sender, PaintEventArgs e)
         {
@@ -597,10 +600,7 @@ namespace TripLOAMobile
                     graphics.FillPolygon(brush, points);
                 }
             }
-            using (Graphics graphics = e.Graphics)
-            {
-                graphics.DrawImage(m_DoubleBuffer, 0, 0);
-            }
+            e.Graphics.DrawImage(m_DoubleBuffer, 0, 0);
         }
         
     }

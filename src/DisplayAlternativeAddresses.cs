@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using CompactFramework.Utilities.Localization;
 using TripLOAMobile.WS_GeoRef;
@@ -82,8 +83,8 @@ namespace TripLOAMobile
 
                     item.SubItems.Add(newItem.Address);
                     item.SubItems.Add(newItem.Description);
-                    item.SubItems.Add(newItem.Lat.ToString());
-                    item.SubItems.Add(newItem.Lng.ToString());
+                    item.SubItems.Add(newItem.Lat.ToString(CultureInfo.InvariantCulture));
+                    item.SubItems.Add(newItem.Lng.ToString(CultureInfo.InvariantCulture));
 
                     listToDisplay.Items.Add(item);
 
@@ -119,9 +120,9 @@ namespace TripLOAMobile
         /// <param name="e">e</param>
         private void listToDisplay_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Ok starts disabled in InitializeComponent and is enabled on the first selection
-            // change. It is not disabled again here.
-            menuRight.Enabled = true;
+            // Ok starts disabled in InitializeComponent and follows the selection: it is enabled
+            // while an address is selected.
+            menuRight.Enabled = listToDisplay.SelectedIndices.Count > 0;
         }
 
         /// <summary>
@@ -135,10 +136,10 @@ namespace TripLOAMobile
             ListViewItem myitem;
             myitem = listToDisplay.Items[listToDisplay.SelectedIndices[0]];
             // Setting LatLongSelected also makes Selected true. Example: Lat 45.07 and Lng 7.68
-            // give "45.07,7.68" in a culture with '.' as decimal separator.
+            // give "45.07,7.68", with '.' as decimal separator in every culture.
             LatLongSelected = myitem.SubItems[3].Text + "," + myitem.SubItems[4].Text;
-            LatSelected = Convert.ToDouble(myitem.SubItems[3].Text);
-            LngSelected = Convert.ToDouble(myitem.SubItems[4].Text);
+            LatSelected = Convert.ToDouble(myitem.SubItems[3].Text, CultureInfo.InvariantCulture);
+            LngSelected = Convert.ToDouble(myitem.SubItems[4].Text, CultureInfo.InvariantCulture);
 
             // All three outputs are set before the form is closed through Welcome.formBuffer.
             Welcome.formBuffer.Close();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Globalization;
 
 using CompactFramework.Utilities.Localization;
 using TripLOAMobile.WS_GeoRef;
@@ -89,7 +90,9 @@ namespace TripLOAMobile
         private void comboVehicle_SelectedIndexChanged(object sender, EventArgs e)
         {
             // A missing selection or an index past the vehicle list locks the seat picker at 0, so
-            // no seat count can be chosen without a real vehicle.
+            // no seat count can be chosen without a real vehicle, and no trip can be published or
+            // saved without one.
+            this.publishMenuItem.Enabled = this.draftMenuItem.Enabled = this.comboVehicle.SelectedIndex != -1;
             if (this.comboVehicle.SelectedIndex == -1 || 
                 this.comboVehicle.SelectedIndex >= this.listOfVehicles.Count)
             {
@@ -200,7 +203,7 @@ namespace TripLOAMobile
         /// </summary>
         private void insertAddress_Paint(object sender, PaintEventArgs e)
         {
-            using (Graphics g = e.Graphics)
+            Graphics g = e.Graphics;
             {
                 using (Pen decoPen = new Pen(System.Drawing.Color.GreenYellow, 4))
                 {
@@ -257,7 +260,7 @@ namespace TripLOAMobile
         /// </summary>
         private void tabTravel_Paint(object sender, PaintEventArgs e)
         {
-            using (Graphics g = e.Graphics)
+            Graphics g = e.Graphics;
             {
                 // Title underline in two strips: a green band from y 25 to 30 between x 40 and
                 // 195, slanted to 190 at the bottom.
@@ -311,7 +314,7 @@ namespace TripLOAMobile
 
         private void tabOptional_Paint(object sender, PaintEventArgs e)
         {
-            using (Graphics g = e.Graphics)
+            Graphics g = e.Graphics;
             {
                 Point[] poly = new Point[]{ 
                     new Point(40, 25), new Point(195, 25),
@@ -407,7 +410,7 @@ namespace TripLOAMobile
                 string[] latLong = this.txtBoxDepAddress.Text.Split(new char[] { ',' });
                 try
                 {
-                    map = new MapSelection(Convert.ToDouble(latLong[0]), Convert.ToDouble(latLong[1]));
+                    map = new MapSelection(Convert.ToDouble(latLong[0], CultureInfo.InvariantCulture), Convert.ToDouble(latLong[1], CultureInfo.InvariantCulture));
                 }
                 catch (FormatException)
                 {
@@ -446,7 +449,7 @@ namespace TripLOAMobile
                 string[] latLong = this.txtBoxDesAddress.Text.Split(new char[] { ',' });
                 try
                 {
-                    map = new MapSelection(Convert.ToDouble(latLong[0]), Convert.ToDouble(latLong[1]));
+                    map = new MapSelection(Convert.ToDouble(latLong[0], CultureInfo.InvariantCulture), Convert.ToDouble(latLong[1], CultureInfo.InvariantCulture));
                 }
                 catch (FormatException)
                 {
@@ -471,10 +474,10 @@ namespace TripLOAMobile
             // Every location event updates the shared position, even after the first one, so later
             // button clicks read a fresh fix.
             Welcome.gps.Position = args.Position;
-            // The first event after opening is announced once and then sent to updateDepPosition
-            // through Invoke, which runs it on the form's thread where the controls and menu can
-            // be touched.
-            if (this.first)
+            // The first event after opening that finds a valid fix is announced once and then sent
+            // to updateDepPosition through Invoke, which runs it on the form's thread where the
+            // controls and menu can be touched.
+            if (this.first && Welcome.gps.Position != null && Welcome.gps.Position.LatitudeValid && Welcome.gps.Position.LongitudeValid)
             {
                 this.first = false;
                 MessageBox.Show(ResourceManager.Instance.GetString("gpsAvailable"), ResourceManager.Instance.GetString("gpsCaption"), MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -486,7 +489,7 @@ namespace TripLOAMobile
         public void gps_DepDeviceStateChanged(object sender, TripLOAMobile.GPS.DeviceStateChangedEventArgs args)
         {
             Welcome.gps.DeviceState = args.DeviceState;
-            if (this.first)
+            if (this.first && Welcome.gps.Position != null && Welcome.gps.Position.LatitudeValid && Welcome.gps.Position.LongitudeValid)
             {
                 this.first = false;
                 MessageBox.Show(ResourceManager.Instance.GetString("gpsAvailable"), ResourceManager.Instance.GetString("gpsCaption"), MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -498,7 +501,7 @@ namespace TripLOAMobile
         public void gps_DestLocationChanged(object sender, TripLOAMobile.GPS.LocationChangedEventArgs args)
         {
             Welcome.gps.Position = args.Position;
-            if (this.first)
+            if (this.first && Welcome.gps.Position != null && Welcome.gps.Position.LatitudeValid && Welcome.gps.Position.LongitudeValid)
             {
                 this.first = false;
                 MessageBox.Show(ResourceManager.Instance.GetString("gpsAvailable"), ResourceManager.Instance.GetString("gpsCaption"), MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -510,7 +513,7 @@ namespace TripLOAMobile
         public void gps_DestDeviceStateChanged(object sender, TripLOAMobile.GPS.DeviceStateChangedEventArgs args)
         {
             Welcome.gps.DeviceState = args.DeviceState;
-            if (this.first)
+            if (this.first && Welcome.gps.Position != null && Welcome.gps.Position.LatitudeValid && Welcome.gps.Position.LongitudeValid)
             {
                 this.first = false;
                 MessageBox.Show(ResourceManager.Instance.GetString("gpsAvailable"), ResourceManager.Instance.GetString("gpsCaption"), MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -757,7 +760,7 @@ namespace TripLOAMobile
 
         #region Publish and draft
 
-        private void prepareRemoteRequest()
+        private bool prepareRemoteRequest()
         {
             // The animation starts first and disables every control and both menus until
             // rrp_InsertTravelRensponse stops it, so a second publish or draft cannot be sent
@@ -770,21 +773,32 @@ namespace TripLOAMobile
             this.formStatus.FreeSeats = Convert.ToByte(this.numSeats.Value);
             // An empty deviation or budget box leaves the earlier value in formStatus instead of
             // sending zero.
-            if (this.txtBoxDeviation.Text != null
-                && this.txtBoxDeviation.Text != "")
-                this.formStatus.MaxDeviation = Convert.ToSingle(this.txtBoxDeviation.Text);
-            if (this.txtBoxEstimatedBudget.Text != null
-                && this.txtBoxEstimatedBudget.Text != "")
-                this.formStatus.EstimatedBudget = Convert.ToDecimal(this.txtBoxEstimatedBudget.Text);
-            // The estimated time is sent only when the picker's minute part is not zero; its
+            try
+            {
+                if (this.txtBoxDeviation.Text != null
+                    && this.txtBoxDeviation.Text != "")
+                    this.formStatus.MaxDeviation = Convert.ToSingle(this.txtBoxDeviation.Text);
+                if (this.txtBoxEstimatedBudget.Text != null
+                    && this.txtBoxEstimatedBudget.Text != "")
+                    this.formStatus.EstimatedBudget = Convert.ToDecimal(this.txtBoxEstimatedBudget.Text);
+            }
+            catch (FormatException error)
+            {
+                // A deviation or budget that is not a number is told as a failed insert: the form
+                // is usable again and nothing is sent.
+                this.rrp_InsertTravelRensponse(new RemoteResourceProvider.InsertTravelResponseEventArgs(-1, error.Message));
+                return false;
+            }
+            // The estimated time is sent only when the picker is not at zero hours and minutes; its
             // designer default is midnight.
-            if (this.destEstimatedTime.Value.Minute != 0)
+            if (this.destEstimatedTime.Value.Hour != 0 || this.destEstimatedTime.Value.Minute != 0)
                 this.formStatus.EstimatedTime = this.destEstimatedTime.Value.getHoursAndMinutesInMinutes();
             this.formStatus.LicenseRequired = this.chkBoxLicensed.Checked;
             // A vehicle must be selected here; the selected index is used directly on
             // listOfVehicles.
             this.formStatus.Veichle = this.listOfVehicles[this.comboVehicle.SelectedIndex].VehicleClass;
             this.formStatus.VehicleID = this.listOfVehicles[this.comboVehicle.SelectedIndex].Id;
+            return true;
         }
 
         /// <summary>
@@ -792,7 +806,8 @@ namespace TripLOAMobile
         /// </summary>
         private void publishMenuItem_Click(object sender, EventArgs e)
         {
-            this.prepareRemoteRequest();
+            if (!this.prepareRemoteRequest())
+                return;
             // Draft is set after prepareRemoteRequest, and publish and draft share the same
             // callback.
             this.formStatus.Draft = false;
@@ -804,7 +819,8 @@ namespace TripLOAMobile
         /// </summary>
         private void draftMenuItem_Click(object sender, EventArgs e)
         {
-            this.prepareRemoteRequest();
+            if (!this.prepareRemoteRequest())
+                return;
             this.formStatus.Draft = true;
             Welcome.rrp.SendInsertTravelRequest(this, this.rrp_InsertTravelRensponse, this.formStatus);
         }

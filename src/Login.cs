@@ -44,8 +44,9 @@ namespace TripLOAMobile
 		private void ReorganizePresentation()
 		{
 			using (Graphics doubleBufferGraphics = Graphics.FromImage(doubleBuffer))
+			using (Bitmap logo = Properties.Resources.logoVespa)
 			{
-				Rectangle src = new Rectangle(0, 0, Properties.Resources.logoVespa.Width, Properties.Resources.logoVespa.Height);
+				Rectangle src = new Rectangle(0, 0, logo.Width, logo.Height);
 				Rectangle dest = new Rectangle(3, 2, src.Width, src.Height);
 				if (sip.Enabled)
 				{
@@ -62,6 +63,8 @@ namespace TripLOAMobile
 						txtBoxPwd.Top -= delta;
 						chkBoxPwd.Top -= delta;
                         dest.Height = src.Height - delta;
+                        // The same part of the logo is taken, so it is clipped and not squashed.
+                        src.Height = dest.Height;
 
 					}
 				}
@@ -78,7 +81,7 @@ namespace TripLOAMobile
 				}
 				// First, clear the back of the DoubleBuffer
 				doubleBufferGraphics.Clear(this.BackColor);
-				doubleBufferGraphics.DrawImage(Properties.Resources.logoVespa,
+				doubleBufferGraphics.DrawImage(logo,
 				dest,
 				src,
 				GraphicsUnit.Pixel);
@@ -164,7 +167,7 @@ namespace TripLOAMobile
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			WinAPI.ShowDoneButton(this.Handle, false);
-			using (Graphics graphics = e.Graphics)
+			Graphics graphics = e.Graphics;
 			{
 				graphics.DrawImage(doubleBuffer, 0, 0);
 			}
@@ -177,7 +180,7 @@ namespace TripLOAMobile
 			// "******" is the placeholder shown for a profile whose password is saved, so this
 			// branch sends the name alone and the saved password is used; a typed password of six
 			// asterisks on such a profile takes this path too.
-			if (txtBoxPwd.Text == "******" && arePwdSaved[listaUserName.SelectedIndex])
+			if (txtBoxPwd.Text == "******" && listaUserName.SelectedIndex != -1 && arePwdSaved[listaUserName.SelectedIndex])
 			{
 				startAnimation();
 				Welcome.rrp.SendLoginRequest(txtBoxUser.Text, this,
@@ -395,6 +398,7 @@ namespace TripLOAMobile
 				{
 					this.components.Dispose();
 				}
+				this.doubleBuffer.Dispose();
 			}
 
 			base.Dispose( disposing );

@@ -40,8 +40,9 @@ namespace TripLOAMobile
                 // Removing the last 7 characters strips "_en.dll" (or "_it.dll"), and appending
                 // ".dll" gives TripLOAMobile.resources.dll in the same culture folder.
                 string dest_path = sb.Remove(sb.Length - 7, 7).Append(".dll").ToString();
-                // Throws if the destination already exists; the source check means this only
-                // happens when the suffixed file is still present.
+                // A file renamed at an earlier start gives way to the one deployed again.
+                if (File.Exists(dest_path))
+                    File.Delete(dest_path);
                 File.Move(source_path, dest_path);
             }
 
@@ -55,6 +56,8 @@ namespace TripLOAMobile
             if (File.Exists(source_path))
             {
                 string dest_path = sb.Remove(sb.Length - 7, 7).Append(".dll").ToString();
+                if (File.Exists(dest_path))
+                    File.Delete(dest_path);
                 File.Move(source_path, dest_path);
             }
         }

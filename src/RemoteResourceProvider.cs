@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Threading;
 using System.Security.Cryptography;
@@ -893,7 +894,7 @@ namespace TripLOAMobile
                 // Known coordinates are formatted as "lat,long" and are not looked up again.
                 if (sri.AreDepLatLongDefined == true)
                 {
-                    pla = sri.LatDep + "," + sri.LongDep;
+                    pla = sri.getDepLatLongString();
                 }
                 else
                 {
@@ -901,12 +902,12 @@ namespace TripLOAMobile
                     if (pla != null)
                     {
                         String[] sth = pla.Split(',');
-                        sri.setDepLatLong(Convert.ToDouble(sth[0]), Convert.ToDouble(sth[1]));
+                        sri.setDepLatLong(Convert.ToDouble(sth[0], CultureInfo.InvariantCulture), Convert.ToDouble(sth[1], CultureInfo.InvariantCulture));
                     }
                 }
                 if (sri.AreDesLatLongDefined == true)
                 {
-                    pla1 = sri.LatDes + "," + sri.LongDes;
+                    pla1 = sri.getDesLatLongString();
                 }
                 else
                 {
@@ -914,7 +915,7 @@ namespace TripLOAMobile
                     if (pla1 != null)
                     {
                         String[] sth = pla1.Split(',');
-                        sri.setDesLatLong(Convert.ToDouble(sth[0]), Convert.ToDouble(sth[1]));
+                        sri.setDesLatLong(Convert.ToDouble(sth[0], CultureInfo.InvariantCulture), Convert.ToDouble(sth[1], CultureInfo.InvariantCulture));
                     }
                 }
             }
@@ -1061,7 +1062,7 @@ namespace TripLOAMobile
             {
                 if (sc.AreDepLatLongDefined == true)
                 {
-                    pla = sc.LatDep + "," + sc.LongDep;
+                    pla = sc.getDepLatLongString();
                 }
                 else
                 {
@@ -1069,12 +1070,12 @@ namespace TripLOAMobile
                     if (pla != null)
                     {
                         String[] sth = pla.Split(',');
-                        sc.setDepLatLong(Convert.ToDouble(sth[0]), Convert.ToDouble(sth[1]));
+                        sc.setDepLatLong(Convert.ToDouble(sth[0], CultureInfo.InvariantCulture), Convert.ToDouble(sth[1], CultureInfo.InvariantCulture));
                     }
                 }
                 if (sc.AreDesLatLongDefined == true)
                 {
-                    pla1 = sc.LatDes + "," + sc.LongDes;
+                    pla1 = sc.getDesLatLongString();
                 }
                 else
                 {
@@ -1082,7 +1083,7 @@ namespace TripLOAMobile
                     if (pla1 != null)
                     {
                         String[] sth = pla1.Split(',');
-                        sc.setDesLatLong(Convert.ToDouble(sth[0]), Convert.ToDouble(sth[1]));
+                        sc.setDesLatLong(Convert.ToDouble(sth[0], CultureInfo.InvariantCulture), Convert.ToDouble(sth[1], CultureInfo.InvariantCulture));
                     }
                 }           
             }
@@ -1178,9 +1179,9 @@ namespace TripLOAMobile
                     trea = new TripListResponseEventArgs(wsresult.Payload, wsresult.Status);
                 }
                 else
-                    trea = new TripListResponseEventArgs(null, wsresult.Status);
+                    trea = new TripListResponseEventArgs(null, wsresult.Message);
 
-                // This computed status is not passed to the handler; trea already carries its own
+                // This computed status is not passed to the handler; trea already carries the same
                 // status.
                 string status = (wsresult.Status == okStatus) ? wsresult.Status : wsresult.Message;
 
@@ -1295,8 +1296,9 @@ namespace TripLOAMobile
                 wsPayload = sref.reverseGeoCoding(p.Lat, p.Lng);
                 string statusString = (wsPayload.Status == okStatus) ? wsPayload.Status : wsPayload.Message;
 
+                // A refused request may come without places, so its address is empty.
                 if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
-                    data.Control.Invoke(data.ResponseHandler, new GeoCodeResponseEventArgs(wsPayload.Payload[0].Address, statusString));
+                    data.Control.Invoke(data.ResponseHandler, new GeoCodeResponseEventArgs((wsPayload.Status == okStatus) ? wsPayload.Payload[0].Address : "", statusString));
             }
             catch (System.Net.WebException)
             {
@@ -1363,7 +1365,7 @@ namespace TripLOAMobile
                         else if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
                         {
                             // A single match is reported as "lat,lng" with an ok status.
-                            data.Control.Invoke(data.ResponseHandler, new GeoCodeResponseEventArgs(number[0].Lat+","+number[0].Lng, RemoteResourceProvider.okStatus));
+                            data.Control.Invoke(data.ResponseHandler, new GeoCodeResponseEventArgs(number[0].Lat.ToString(CultureInfo.InvariantCulture)+","+number[0].Lng.ToString(CultureInfo.InvariantCulture), RemoteResourceProvider.okStatus));
                         }
                     }
                     else
@@ -1402,9 +1404,9 @@ namespace TripLOAMobile
 
         /// <summary>
         /// Synchronous geocoding that runs on the calling worker thread. It returns "lat,lng", or
-        /// the input itself when it is already in lat/long form. It also returns the input
-        /// unchanged when the service status is not ok. WebException and SoapException propagate to
-        /// the caller, which maps them to connErr, geocodeErr or serverErr.
+        /// the input itself when it is already in lat/long form. It returns null when the service
+        /// status is not ok. WebException and SoapException propagate to the caller, which maps
+        /// them to connErr, geocodeErr or serverErr.
         /// </summary>
         private string ST_CheckAddress(string address)
         {
@@ -1434,11 +1436,11 @@ namespace TripLOAMobile
                         return dal.LatLongSelected;
                     }
                     else
-                        return geo[0].Lat + "," + geo[0].Lng;
+                        return geo[0].Lat.ToString(CultureInfo.InvariantCulture) + "," + geo[0].Lng.ToString(CultureInfo.InvariantCulture);
                 }
                 else
                 {                    
-                    return address;                    
+                    return null;
                 }
             }
             else
@@ -1482,10 +1484,9 @@ namespace TripLOAMobile
             }
             catch (System.InvalidOperationException)
             {
-                // This branch has no return, so the reservation below is still sent after an
-                // InvalidOperationException during geocoding.
                 if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
                     data.Control.Invoke(data.ResponseHandler, new BooleanResponseEventArgs(false, ResourceManager.Instance.GetString(RemoteResourceProvider.serverErr)));
+                return;
             }
             catch (System.Web.Services.Protocols.SoapException)
             {
@@ -1498,9 +1499,9 @@ namespace TripLOAMobile
             {                
                 wsresult = stp.RequestReservation(this.authenticationKey, rr.TravelID, rr.FromCoords, rr.ToCoords, rr.NSeats, rr.Tolerance, rr.Notes);
                 // Only a successful booking is remembered, so IsBooked can answer true without a
-                // round trip. Dictionary.Add throws if the same trip ID is already present.
+                // round trip. A trip ID already present is set again.
                 if (wsresult.Payload )
-                    this.booksTracer.Add(rr.TravelID, true);
+                    this.booksTracer[rr.TravelID] = true;
                 string statusString = (wsresult.Status == okStatus) ? wsresult.Status : wsresult.Message;
 
                 if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
@@ -1715,10 +1716,10 @@ namespace TripLOAMobile
             try
             {
                 WS_SoapTrip.WSBool wsresult = stp.AddTripToFavorites(this.authenticationKey, id);
-                // The trip is recorded as a favourite only on a confirmed add. Dictionary.Add
-                // throws on a duplicate ID.
+                // The trip is recorded as a favourite only on a confirmed add. A duplicate ID is
+                // set again.
                 if (wsresult.Payload)
-                    this.favoritesTracer.Add(id, true);
+                    this.favoritesTracer[id] = true;
                 string status = (wsresult.Status == okStatus) ? wsresult.Status : wsresult.Message;
 
                 if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))

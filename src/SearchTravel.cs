@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using TripLOAMobile.InternalEntities;
 using TripLOAMobile.InternalEntities.ExtensionsMethods;
@@ -533,6 +534,9 @@ namespace TripLOAMobile
             {
                 c.Enabled = true;
             }
+            // The date pickers follow their check boxes, as when these are changed.
+            fromDtTm.Enabled = chkFromDtTm.Checked;
+            toDtTm.Enabled = chkToDtTm.Checked;
             menuLeft.Enabled = true;
             menuRight.Enabled = true;
             this.animation.StopAnimation();
@@ -559,7 +563,7 @@ namespace TripLOAMobile
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            using (Graphics g = e.Graphics)
+            Graphics g = e.Graphics;
             {
                 //Rettangolo per la freccetta
                 Point[] rp = { new Point(40, 25), new Point(195, 25), new Point(190, 30), new Point(40, 30) };
@@ -720,8 +724,8 @@ namespace TripLOAMobile
                 string[] point = txtBoxDepAddress.Text.Split(',');
                 try
                 {
-                    double lat = Convert.ToDouble(point[0]);
-                    double lon = Convert.ToDouble(point[1]);
+                    double lat = Convert.ToDouble(point[0], CultureInfo.InvariantCulture);
+                    double lon = Convert.ToDouble(point[1], CultureInfo.InvariantCulture);
                     form = new MapSelection(lat, lon);                    
                 }
                 catch (Exception )
@@ -758,8 +762,8 @@ namespace TripLOAMobile
                 string[] point = txtBoxDesAddress.Text.Split(',');
                 try
                 {
-                    double lat = Convert.ToDouble(point[0]);
-                    double lon = Convert.ToDouble(point[1]);
+                    double lat = Convert.ToDouble(point[0], CultureInfo.InvariantCulture);
+                    double lon = Convert.ToDouble(point[1], CultureInfo.InvariantCulture);
                     form = new MapSelection(lat, lon);
                 }
                 catch (FormatException)
@@ -784,14 +788,15 @@ namespace TripLOAMobile
 
 
         /// <summary>
-        /// The `first` flag makes only the first event after the GPS is opened show the notice and
-        /// start a reverse geocode. Later events only update the shared position. Both handlers of
+        /// The `first` flag makes only the first event after the GPS is opened that finds a valid
+        /// fix show the notice and start a reverse geocode. Later events only update the shared
+        /// position. Both handlers of
         /// a pair share `first`, so whichever event arrives first wins.
         /// </summary>
         public void gps_DepLocationChanged(object sender, LocationChangedEventArgs args)
         {
             Welcome.gps.Position = args.Position;
-            if (first)
+            if (first && Welcome.gps.Position != null && Welcome.gps.Position.LatitudeValid && Welcome.gps.Position.LongitudeValid)
             {
                 first = false;
                 MessageBox.Show(ResourceManager.Instance.GetString("gpsAvailable"), ResourceManager.Instance.GetString("gpsCaption"), MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -805,12 +810,12 @@ namespace TripLOAMobile
 
         /// <summary>
         /// Same one-shot logic as the location handler, triggered by a device state change instead.
-        /// Welcome.gps.Position may still hold an older value at that point.
+        /// Welcome.gps.Position may hold no fix yet at that point, and then the next event tries.
         /// </summary>
         public void gps_DepDeviceStateChanged(object sender, DeviceStateChangedEventArgs args)
         {
             Welcome.gps.DeviceState = args.DeviceState;
-            if (first)
+            if (first && Welcome.gps.Position != null && Welcome.gps.Position.LatitudeValid && Welcome.gps.Position.LongitudeValid)
             {
                 first = false;
                 MessageBox.Show(ResourceManager.Instance.GetString("gpsAvailable"), ResourceManager.Instance.GetString("gpsCaption"), MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -822,7 +827,7 @@ namespace TripLOAMobile
         public void gps_DestLocationChanged(object sender, LocationChangedEventArgs args)
         {
             Welcome.gps.Position = args.Position;
-            if (first)
+            if (first && Welcome.gps.Position != null && Welcome.gps.Position.LatitudeValid && Welcome.gps.Position.LongitudeValid)
             {
                 first = false;
                 MessageBox.Show(ResourceManager.Instance.GetString("gpsAvailable"), ResourceManager.Instance.GetString("gpsCaption"), MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -834,7 +839,7 @@ namespace TripLOAMobile
         public void gps_DestDeviceStateChanged(object sender, DeviceStateChangedEventArgs args)
         {
             Welcome.gps.DeviceState = args.DeviceState;
-            if (first)
+            if (first && Welcome.gps.Position != null && Welcome.gps.Position.LatitudeValid && Welcome.gps.Position.LongitudeValid)
             {
                 first = false;
                 MessageBox.Show(ResourceManager.Instance.GetString("gpsAvailable"), ResourceManager.Instance.GetString("gpsCaption"), MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -1104,7 +1109,7 @@ namespace TripLOAMobile
 
         private void insertAddress_Paint(object sender, PaintEventArgs e)
         {
-            using (Graphics g = e.Graphics)
+            Graphics g = e.Graphics;
             {
                 using (Pen p = new Pen(Color.GreenYellow, 4))
                 {

@@ -245,7 +245,10 @@ namespace TripLOAMobile
             }
             else
             {
+                // As when no details come, the form is usable again, tells why and closes.
+                stopAnimation();
                 MessageBox.Show(e.Status);
+                Welcome.formBuffer.Close();
             }
         }
         private void InitializeInformations(FullTripInfo details)
@@ -256,7 +259,9 @@ namespace TripLOAMobile
                 changesAboutBooking = false;
                 panelNumberSeats.Enabled = true;
                 panelNumberSeats.Minimum = 1;
-                if (details.Stages[0].Vehicle.MaxSeatNumber == 0)
+                // With no stages there is no vehicle to count the seats of: the largest number is
+                // taken, as for a vehicle with no seat count.
+                if (details.Stages.Length == 0 || details.Stages[0].Vehicle.MaxSeatNumber == 0)
                 {
                     panelNumberSeats.Maximum = MAXNUMBERPASSENGERSFORAIRPLANEANDSHIP;
                 }
@@ -265,6 +270,11 @@ namespace TripLOAMobile
                     int nBusySeats = details.Stages[0].BusySeats != null ? (int)details.Stages[0].BusySeats : 0;
                     panelNumberSeats.Maximum = details.Stages[0].Vehicle.MaxSeatNumber - nBusySeats;
                 }
+
+                // The fields are filled before stopAnimation so that its empty-notes check sees
+                // the final note text, and the menu entries are set after it, which enables both.
+                this.ActualTrip = details;
+                this.stopAnimation();
 
                 // When the trip cannot be booked, the whole right menu is removed; the set*Meaning
                 // helpers return at once in that case, so the later calls do nothing.
@@ -287,11 +297,6 @@ namespace TripLOAMobile
                 {
                     setStandardButtonsMeaning();
                 }
-
-                // The fields are filled before stopAnimation so that its empty-notes check sees
-                // the final note text.
-                this.ActualTrip = details;
-                this.stopAnimation();
 
             }
             else
@@ -501,11 +506,7 @@ namespace TripLOAMobile
             }
 
             // Drawing the finished bitmap in one call keeps partial renders off the screen.
-            using (Graphics gr = e.Graphics)
-            {
-                gr.DrawImage(m_DoubleBuffer, 0, 0);
-
-            }
+            e.Graphics.DrawImage(m_DoubleBuffer, 0, 0);
         }
 
         #endregion
@@ -513,7 +514,7 @@ namespace TripLOAMobile
         #region PanelRecord
         private void panelBooking_Paint(object sender, PaintEventArgs e)
         {
-            using (Graphics gr = e.Graphics)
+            Graphics gr = e.Graphics;
             {
                 using (Brush br = new SolidBrush(Color.FromArgb(48, 138, 13)))
                 {

@@ -89,11 +89,11 @@ namespace TripLOAMobile
 
         private void tabGeneral_Paint(System.Object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            using (Graphics g = e.Graphics)
+            Graphics g = e.Graphics;
             {
-                // Disposing e.Graphics here also disposes the Graphics object that the paint event
-                // supplied. Offsetting by AutoScrollPosition.Y (zero or negative) keeps the
-                // decoration aligned when the form is scrolled.
+                // The Graphics of the paint event is not disposed here: the paint still uses it.
+                // Offsetting by AutoScrollPosition.Y (zero or negative) keeps the decoration
+                // aligned when the form is scrolled.
                 g.DrawImage(Properties.Resources.circles, 3, AutoScrollPosition.Y + 3);
 
                 Point[] points = new Point[]
@@ -128,7 +128,7 @@ namespace TripLOAMobile
 
         private void tabDriver_Paint(System.Object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            using (Graphics g = e.Graphics)
+            Graphics g = e.Graphics;
             {
                 g.DrawImage(Properties.Resources.circles, 3, AutoScrollPosition.Y + 3);
 
@@ -160,7 +160,7 @@ namespace TripLOAMobile
 
         private void tabPassenger_Paint(System.Object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            using (Graphics g = e.Graphics)
+            Graphics g = e.Graphics;
             {
                 g.DrawImage(Properties.Resources.circles, 3, AutoScrollPosition.Y + 3);
 

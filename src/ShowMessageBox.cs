@@ -107,6 +107,8 @@ namespace TripLOAMobile
                 this.fldReceiver.Enabled = false;
                 this.fldObject.Enabled = false;
                 this.fldText.Enabled = false;
+                // Clearing the rows disabled it; a new message can be sent all the same.
+                this.menuItemSendNew.Enabled = true;
                 
             }
             else
@@ -188,6 +190,10 @@ namespace TripLOAMobile
                 MessageBox.Show(ResourceManager.Instance.GetString("MessageNotDeleted"));
             }
 
+            // First, so that the controls disabled below for an empty list stay so, and a reading
+            // started by reselecting the first row keeps its animation.
+            stopAnimation();
+
             // The row was already removed in btnDelete_Click, so this count is the list after
             // deletion, whether or not the server succeeded.
             if (this.listMessages.Items.Count == 0)
@@ -207,8 +213,6 @@ namespace TripLOAMobile
                 // Reselects the first row, which refills the detail fields cleared at delete time.
                 listMessages.SelectedIndex = 0;
             }
-
-            stopAnimation();
         }
 
 
@@ -235,8 +239,8 @@ namespace TripLOAMobile
         {
             WinAPI.ShowDoneButton(Handle, false);
             base.OnPaint(e);
-            // Disposes the Graphics taken from the paint arguments.
-            using (Graphics g = e.Graphics)
+            // Draws with the Graphics of the paint arguments, which stays open for the paint.
+            Graphics g = e.Graphics;
             {
                 //the line delimiter
                 g.DrawImage(Properties.Resources.circles, 3, this.AutoScrollPosition.Y + 3);

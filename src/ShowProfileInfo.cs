@@ -58,6 +58,8 @@ namespace TripLOAMobile
             {
                 components.Dispose();
             }
+            if (disposing)
+                m_DoubleBuffer.Dispose();
             base.Dispose(disposing);
         }
 
@@ -581,7 +583,8 @@ namespace TripLOAMobile
                 bufferGraphics.Clear(BackColor);
                 // Offsetting by AutoScrollPosition.Y makes the decorations scroll with the
                 // content.
-                bufferGraphics.DrawImage(Properties.Resources.circles, 3, AutoScrollPosition.Y + 3);
+                using (Bitmap circles = Properties.Resources.circles)
+                    bufferGraphics.DrawImage(circles, 3, AutoScrollPosition.Y + 3);
                 
                 Point[] firstPolygon = new Point[]{new Point(40, AutoScrollPosition.Y + 25),
                                           new Point(195, AutoScrollPosition.Y + 25),
@@ -604,7 +607,7 @@ namespace TripLOAMobile
             }
 
             {
-                using (Graphics windowGraphics = e.Graphics) { windowGraphics.DrawImage(m_DoubleBuffer, 0, 0); }
+                Graphics windowGraphics = e.Graphics; windowGraphics.DrawImage(m_DoubleBuffer, 0, 0);
             }
         }
 
@@ -662,6 +665,10 @@ namespace TripLOAMobile
                 // Only this form is buffered, so neither home nor an earlier form can be reached.
                 case 1:
                     menuItem2.Enabled = menuItem3.Enabled = false;
+                    break;
+                // With two, the form beneath is reached by Back alone.
+                case 2:
+                    menuItem3.Enabled = false;
                     break;
                 // With three or more buffered forms, the one at index 2 becomes the target of
                 // "Back to ..." and its localized name is appended to the item.

@@ -523,7 +523,7 @@ namespace TripLOAMobile
             // happened and the provider returned an avatar, so the default image stays otherwise.
             if (rrp.IsLogged())
             {
-                using (Graphics g = e.Graphics)
+                Graphics g = e.Graphics;
                 {
                     g.DrawImage(m_DoubleBuffer, 0, 0);
                 }

@@ -1,5 +1,9 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -161,6 +165,46 @@ namespace TripLOAMobile.Tests
         internal static Tuple<Func<bool>, Action> CloseMessageBox()
         {
             return When(() => Open("MessageBoxForm") != null, () => Open("MessageBoxForm").Close());
+        }
+
+        /// <summary>
+        /// Runs the steps with a culture that writes numbers with a decimal comma, on this thread
+        /// and on the pool threads that carry the requests, as on a device set to Italian.
+        /// </summary>
+        internal static void InCommaCulture(Action steps)
+        {
+            CultureInfo comma = new CultureInfo("it-IT"), before = Thread.CurrentThread.CurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = comma;
+            try
+            {
+                steps();
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+        }
+
+        /// <summary>
+        /// What one paint of the control draws, as PNG bytes.
+        /// </summary>
+        internal static byte[] Picture(Control control)
+        {
+            using (Bitmap picture = new Bitmap(control.Width, control.Height))
+            using (MemoryStream png = new MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(picture))
+                    Paint(control, g);
+                picture.Save(png, ImageFormat.Png);
+                return png.ToArray();
+            }
+        }
+
+        internal static void Paint(Control control, Graphics g)
+        {
+            control.GetType().GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new PaintEventArgs(g, control.ClientRectangle) });
         }
 
         internal static object Field(object target, string name)

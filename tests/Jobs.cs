@@ -44,17 +44,25 @@ namespace TripLOAMobile.Tests
             ProfileResponseEventArgs profile = Helpers.Call<ProfileResponseEventArgs>((c, done) => Welcome.rrp.GetCurrentProfile(c, e => done(e)));
             Assert.Equal("anna", profile.Profile.Username);
             Assert.Equal(new[] { "music", "hiking" }, profile.Profile.Interests);
+            // Every service is reached through TLS.
+            Assert.All(new System.Web.Services.Protocols.SoapHttpClientProtocol[] { new WS_SoapLogin.SoapUser(), new SoapTrip(),
+                new WS_SoapMessage.SoapMessage(), new WS_GeoRef.SoapGeoRef() }, service => Assert.StartsWith("https://", service.Url));
         }
 
         [Fact]
         public void SearchThenNextShowsEachTripOnce()
         {
             Helpers.Login("luca", "luca99");
-            TripListResponseEventArgs first = Helpers.Call<TripListResponseEventArgs>((c, done) =>
-                Welcome.rrp.SendSearchRequest(c, e => done(e), MilanoToTorino("Piazza del Duomo")));
+            TripListResponseEventArgs first = null, next = null;
+            // The coordinates found for the address keep their decimal point in any culture.
+            Helpers.InCommaCulture(() =>
+            {
+                first = Helpers.Call<TripListResponseEventArgs>((c, done) =>
+                    Welcome.rrp.SendSearchRequest(c, e => done(e), MilanoToTorino("Piazza del Duomo")));
+                next = Helpers.Call<TripListResponseEventArgs>((c, done) => Welcome.rrp.Next(c, e => done(e)));
+            });
             Assert.Equal("ok", first.Status);
             Assert.Equal(6, first.Results.Length);
-            TripListResponseEventArgs next = Helpers.Call<TripListResponseEventArgs>((c, done) => Welcome.rrp.Next(c, e => done(e)));
             Assert.Equal("ok", next.Status);
             Assert.Equal(first.Results[5].ID, next.Results[0].ID);
             int[] shown = first.Results.Take(5).Concat(next.Results).Select(t => t.ID).ToArray();
@@ -78,6 +86,38 @@ namespace TripLOAMobile.Tests
             }
             Assert.Null(answer.Results);
             Assert.NotEqual("ok", answer.Status);
+        }
+
+        [Fact]
+        public void AnAddressChosenInTheChooserIsSearchedFromInAnyCulture()
+        {
+            Helpers.Login("luca", "luca99");
+            TripListResponseEventArgs answer = null;
+            Helpers.InCommaCulture(() =>
+            {
+                using (Form requirer = new Form())
+                {
+                    IntPtr handle = requirer.Handle;
+                    Welcome.rrp.SendSearchRequest(requirer, e => answer = e, MilanoToTorino(""));
+                    DisplayAlternativeAddresses chooser = null;
+                    Assert.True(Helpers.PumpUntil(() => (chooser = Application.OpenForms.OfType<DisplayAlternativeAddresses>().FirstOrDefault()) != null));
+                    ListView places = (ListView)Helpers.Field(chooser, "listToDisplay");
+                    MenuItem ok = (MenuItem)Helpers.Field(chooser, "menuRight");
+                    // Ok follows the selection: a selection taken back leaves nothing to choose.
+                    chooser.Invoke(new Action(() => places.Items[0].Selected = true));
+                    Assert.True(ok.Enabled);
+                    chooser.Invoke(new Action(() => places.Items[0].Selected = false));
+                    Assert.False(ok.Enabled);
+                    chooser.Invoke(new Action(() =>
+                    {
+                        places.Items[1].Selected = true;
+                        ok.PerformClick();
+                    }));
+                    Assert.True(Helpers.PumpUntil(() => answer != null));
+                }
+            });
+            Assert.Equal("ok", answer.Status);
+            Assert.Equal(new[] { 101, 102, 103 }, answer.Results.Select(t => t.ID).Take(3));
         }
 
         [Fact]
@@ -147,6 +187,7 @@ namespace TripLOAMobile.Tests
         {
             Helpers.Login("luca", "luca99");
             DateTime departure = DateTime.Today.AddDays(3).AddHours(15).AddMinutes(20);
+            InsertTravelInfo sent = null;
             using (Welcome welcome = new Welcome())
             {
                 welcome.Show();
@@ -159,16 +200,31 @@ namespace TripLOAMobile.Tests
                         TypeAddress(offer, "txtBoxDesAddress", "Piazza De Ferrari 1", "Genova", "GE", "16121");
                         ((DateTimePicker)Helpers.Field(offer, "depDateTime")).Value = departure;
                         ((CheckBox)Helpers.Field(offer, "chkBoxLicensed")).Checked = true;
+                        ((DateTimePicker)Helpers.Field(offer, "destEstimatedTime")).Value = DateTime.Today.AddHours(2);
+                        // A budget that is no number is told as a failed insert, and the form
+                        // stays usable to mend it.
+                        ((TextBox)Helpers.Field(offer, "txtBoxEstimatedBudget")).Text = "twenty";
+                        ((MenuItem)Helpers.Field(offer, "publishMenuItem")).PerformClick();
+                    }),
+                    Helpers.CloseMessageBox(),
+                    Helpers.When(() => Helpers.Open("MessageBoxForm") == null, () =>
+                    {
+                        Assert.True(((MenuItem)Helpers.Field(offer, "menuLeft")).Enabled);
+                        ((TextBox)Helpers.Field(offer, "txtBoxEstimatedBudget")).Text = "20";
+                        sent = (InsertTravelInfo)Helpers.Field(offer, "formStatus");
                         ((MenuItem)Helpers.Field(offer, "publishMenuItem")).PerformClick();
                     }),
                     Helpers.CloseMessageBox());
             }
+            // Two hours and no minutes are a time to send.
+            Assert.Equal((short)120, sent.EstimatedTime);
             TripInfo saved = Page(Welcome.rrp.GetAllMyOfferedTravel, 0).Concat(Page(Welcome.rrp.GetAllMyOfferedTravel, 1)).Single(t => t.DepartureDate == departure);
             DetailsResponseEventArgs details = Helpers.Call<DetailsResponseEventArgs>((c, done) => Welcome.rrp.GetDetails(c, e => done(e), saved.ID));
             Assert.Equal("Piazza Maggiore 1,40124 Bologna BO,Italia", details.Details.Stages[0].Origin.Address);
             Assert.Equal("Piazza De Ferrari 1,16121 Genova GE,Italia", details.Details.Stages[0].Destination.Address);
             Assert.Equal("Ford Transit", details.Details.Stages[0].Vehicle.Model);
             Assert.True(details.Details.RequireLicensed);
+            Assert.Equal(20m, details.Details.EstimatedBudget);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using TripLOAMobile.InternalEntities;
@@ -36,6 +37,52 @@ namespace TripLOAMobile.Tests
             byte[] onDisk = File.ReadAllBytes(Path.Combine(dir, "profiles", "withPassword"));
             Assert.DoesNotContain("secret42", Encoding.ASCII.GetString(onDisk));
             Assert.Null(cache.GetCriticalData("nobody", Credentials.getType()));
+
+            // Saved again without the password, the profile keeps none.
+            cache.SaveCriticalData(new Credentials("withPassword"), "withPassword");
+            cache.GetProfiles(out names, out saved);
+            Assert.Equal(new[] { "noPassword", "withPassword" }, names.OrderBy(n => n));
+            Assert.False(saved[System.Array.IndexOf(names, "withPassword")]);
+            Assert.Null(((Credentials)cache.GetCriticalData("withPassword", Credentials.getType())).Password);
+        }
+
+        [Fact]
+        public void TheCacheDropsItsOldestValuesPastItsSizeAndKeepsItsTable()
+        {
+            string dir = Path.Combine(Path.GetDirectoryName(typeof(CacheManager).Assembly.Location), "cacheTest");
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+            CacheManager cache = new CacheManager("cacheTest");
+            cache.UpdateData(1, "first");
+            cache.Dispose();
+            cache = new CacheManager("cacheTest");
+            Assert.Equal("first", cache.GetData(1));
+            // Past the size every value goes, the one just written too, and the table stays.
+            cache.MaxCacheSize = 1;
+            Assert.Equal(1, cache.UpdateData(2, "second"));
+            Assert.Equal(7, cache.UpdateData(3, 7, "third"));
+            Assert.Null(cache.GetData(1));
+            Assert.Null(cache.GetData(3));
+            Assert.True(File.Exists(Path.Combine(dir, "tracingTable")));
+        }
+
+        [Fact]
+        public void AStartAfterAnUpdateTakesTheStringsDeployedAgain()
+        {
+            string folder = Path.Combine(Path.GetDirectoryName(typeof(Welcome).Assembly.Location), "en-US");
+            Directory.CreateDirectory(folder);
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "TripLOAMobile.resources.dll"), "renamed at an earlier start");
+                File.WriteAllText(Path.Combine(folder, "TripLOAMobile.resources_en.dll"), "deployed again");
+                typeof(Welcome).Assembly.GetType("TripLOAMobile.Program").GetMethod("TestResources", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                Assert.Equal("deployed again", File.ReadAllText(Path.Combine(folder, "TripLOAMobile.resources.dll")));
+                Assert.False(File.Exists(Path.Combine(folder, "TripLOAMobile.resources_en.dll")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]

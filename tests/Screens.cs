@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using TripLOAMobile.InternalEntities;
 using Message = TripLOAMobile.WS_SoapMessage.Message;
@@ -35,6 +37,17 @@ namespace TripLOAMobile.Tests
                 Message[] messages = (Message[])Helpers.Field(box, "messages");
                 Assert.Equal(new[] { "luca : Luggage" }, rows.Items.Cast<string>());
                 Assert.Equal(new[] { "Luggage" }, messages.Select(m => m.Title));
+                // A filter that finds nothing, after one that found a message, still lets a new
+                // message be written.
+                ComboBox filter = (ComboBox)Helpers.Field(box, "comboMessage");
+                filter.SelectedIndex = 1;
+                Assert.True(Helpers.PumpUntil(() => Helpers.Field(box, "messages") != messages));
+                messages = (Message[])Helpers.Field(box, "messages");
+                Assert.NotEmpty(rows.Items);
+                filter.SelectedIndex = 0;
+                Assert.True(Helpers.PumpUntil(() => Helpers.Field(box, "messages") != messages));
+                Assert.Empty(rows.Items);
+                Assert.True(((MenuItem)Helpers.Field(box, "menuItemSendNew")).Enabled);
             }
         }
 
@@ -159,22 +172,76 @@ namespace TripLOAMobile.Tests
             }
         }
 
-        [Fact]
-        public void ATripLinkOpensItsDetailsOnceAfterNextAndBack()
+        static ListViewTravelControl Trips(int count)
         {
             ListViewTravelControl list = new ListViewTravelControl();
             list.Size = new System.Drawing.Size(210, 240);
             list.Section();
-            int[] ids = Enumerable.Range(1, 7).ToArray();
+            int[] ids = Enumerable.Range(1, count).ToArray();
             list.Load(ids.Select(i => "trip " + i).ToArray(), ids.Select(i => "comment " + i).ToArray(), ids);
+            return list;
+        }
+
+        /// <summary>
+        /// How many handlers a tap on the link calls.
+        /// </summary>
+        static int Taps(Control link)
+        {
+            object click = typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(link, null);
+            return events[click] == null ? 0 : events[click].GetInvocationList().Length;
+        }
+
+        [Fact]
+        public void ATripLinkOpensItsDetailsOnceAfterNextAndBack()
+        {
+            // Two full pages and two trips on the third.
+            ListViewTravelControl list = Trips(12);
             list.GoNext();
             list.GoNext();
+            list.GoNext();
+            Assert.False(list.PageIsFull());
+            list.GoBack();
+            Assert.True(list.PageIsFull());
+            Assert.All(list.Controls.OfType<UserLink>(), link => Assert.Equal(1, Taps(link)));
             list.GoBack();
             Control first = list.Controls.OfType<UserLink>().First();
-            object click = typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(first, null);
             Assert.Equal("trip 1", first.Text);
-            Assert.Single(events[click].GetInvocationList());
+            Assert.All(list.Controls.OfType<UserLink>(), link => Assert.Equal(1, Taps(link)));
+            // Back on the only page, of fewer than five trips, stays on it.
+            ListViewTravelControl few = Trips(3);
+            few.GoNext();
+            few.GoBack();
+            Assert.Equal(1, few.ActualNumberPage);
+        }
+
+        [Fact]
+        public void TheListsDrawThePageOnScreenAgainWhenRepainted()
+        {
+            ListViewTravelControl trips = Trips(7);
+            trips.GoNext();
+            byte[] first = Helpers.Picture(trips);
+            Assert.Equal(first, Helpers.Picture(trips));
+            trips.GoNext();
+            byte[] second = Helpers.Picture(trips);
+            Assert.Equal(second, Helpers.Picture(trips));
+            trips.GoBack();
+            Assert.Equal(first, Helpers.Picture(trips));
+            Assert.Equal(first, Helpers.Picture(trips));
+
+            ListViewTravelControl notifications = new ListViewTravelControl(0);
+            notifications.Size = new System.Drawing.Size(210, 240);
+            notifications.Section();
+            notifications.Notifications(Enumerable.Range(1, 12).Select(i => "title " + i).ToArray(), Enumerable.Range(1, 12).Select(i => "text " + i).ToArray());
+            byte[] start = Helpers.Picture(notifications);
+            Assert.Equal(start, Helpers.Picture(notifications));
+            notifications.GoNextNotification();
+            byte[] next = Helpers.Picture(notifications);
+            Assert.Equal(next, Helpers.Picture(notifications));
+            Assert.Equal(1, notifications.ActualNumberPage);
+            notifications.GoBackNotification();
+            Assert.Equal(start, Helpers.Picture(notifications));
+            Assert.Equal(start, Helpers.Picture(notifications));
         }
 
         [Fact]
@@ -199,6 +266,75 @@ namespace TripLOAMobile.Tests
             {
                 Welcome.formBuffer = new FormBuffer(null);
             }
+        }
+    
+        [Fact]
+        public void TheDetailsOfATripThatIsNotThereTellWhyAndClose()
+        {
+            Helpers.Login("anna", "anna2026");
+            Helpers.Drive(
+                Helpers.When(() => true, () =>
+                {
+                    using (ShowDetails details = new ShowDetails(999, true))
+                    {
+                        Welcome.formBuffer.Add(details, "ShowDetails");
+                        details.ShowDialog();
+                    }
+                }),
+                Helpers.CloseMessageBox());
+            Assert.Null(Helpers.Open("ShowDetails"));
+        }
+
+        [Fact]
+        public void AGpsEventBeforeTheFirstFixLooksUpNoAddress()
+        {
+            Helpers.Login("luca", "luca99");
+            GPS.GpsPosition before = Welcome.gps.Position;
+            Welcome.gps.Position = new GPS.GpsPosition();
+            try
+            {
+                using (InsertTravel offer = new InsertTravel())
+                {
+                    IntPtr handle = offer.Handle;
+                    typeof(InsertTravel).GetField("first", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(offer, true);
+                    // The receiver tells its state from a thread of its own.
+                    Thread receiver = new Thread(() => offer.gps_DepDeviceStateChanged(Welcome.gps, new GPS.DeviceStateChangedEventArgs(
+                        new GMMControl.GpsDeviceState("GPS", GpsServiceState.On, GpsServiceState.StartingUp)))) { IsBackground = true };
+                    receiver.Start();
+                    Assert.True(receiver.Join(5000), "the GPS is told available without a fix");
+                    Assert.True((bool)Helpers.Field(offer, "first"));
+                }
+            }
+            finally
+            {
+                Welcome.gps.Position = before;
+            }
+        }
+
+        [Fact]
+        public void PaintingLeavesThePaintGraphicsToTheFramework()
+        {
+            Helpers.Login("anna", "anna2026");
+            using (Welcome welcome = new Welcome())
+            using (AddressPanel panel = new AddressPanel())
+                foreach (Control painted in new Control[] { welcome, panel })
+                    using (Bitmap picture = new Bitmap(20, 20))
+                    using (Graphics g = Graphics.FromImage(picture))
+                    {
+                        Helpers.Paint(painted, g);
+                        // The framework paints on after the control.
+                        g.Clear(Color.White);
+                    }
+        }
+
+        [Fact]
+        public void AnAnimationDisposedWhileRunningStopsItsTimer()
+        {
+            AnimationControl animation = new AnimationControl();
+            animation.StartAnimation();
+            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)Helpers.Field(animation, "fTimer");
+            animation.Dispose();
+            Assert.False(timer.Enabled);
         }
     }
 }

@@ -119,9 +119,15 @@ namespace TripLOAMobile.InternalEntities
             set
             {
                 // Loads at once, so an unreadable path makes the Bitmap constructor throw here
-                // rather than on first read, and the last good path is kept.
+                // rather than on first read, and the last good path is kept. The picture it
+                // replaces is released.
                 if (value != null)
-                    this.avatar = new System.Drawing.Bitmap(value);
+                {
+                    System.Drawing.Image loaded = new System.Drawing.Bitmap(value);
+                    if (this.avatar != null)
+                        this.avatar.Dispose();
+                    this.avatar = loaded;
+                }
                 this.m_pathAvatar = value;
             }
         }

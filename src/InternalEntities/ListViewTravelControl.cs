@@ -419,7 +419,8 @@ namespace TripLOAMobile.InternalEntities
 
         public bool PageIsFull()
         {
-            return (listTravel.Count % 5 == 0);
+            // The links of the page that hold a trip; the others are blank.
+            return (listTravel.Count(link => link.Text != "") % 5 == 0);
         }
 
         /// <summary>
@@ -576,8 +577,8 @@ namespace TripLOAMobile.InternalEntities
             
             loadComment = false;
 
-            /* the list is empty */
-            if (next == 0 || next == 5)
+            /* the list is empty, or all on the first page */
+            if (next <= 5)
             {
                 return;
             }
@@ -694,6 +695,7 @@ namespace TripLOAMobile.InternalEntities
             nextNot = true;
             backNot = false;
             notification = false;
+            load = true;
             this.Invalidate();
             this.Update();
         }
@@ -765,6 +767,7 @@ namespace TripLOAMobile.InternalEntities
             backNot = true;
             nextNot = false;
             notification = false;
+            load = true;
             this.Invalidate();
             this.Update();
         }
@@ -779,9 +782,9 @@ namespace TripLOAMobile.InternalEntities
             int comment = 23;
             int i = 0;
 
-            // Same rewind as GoBack: 0 or 5 means there is no earlier page, and 7 goes to 5 and
+            // Same rewind as GoBack: up to 5 means there is no earlier page, and 7 goes to 5 and
             // then 0.
-            if (next == 0 || next == maxTravelForPage)
+            if (next <= maxTravelForPage)
             {
                 return;
             }
@@ -868,9 +871,10 @@ namespace TripLOAMobile.InternalEntities
                 // position from where to write on y-axis (text of notification)
                 int pos_Comment = 23;
 
-                // Here next counts the notifications drawn, capped at 5. It is also where
-                // NextNotification starts, so after the first paint with 7 notifications the next
-                // page begins at index 5.
+                // Here next counts the notifications drawn, capped at 5, from 0 at every paint. It
+                // is also where NextNotification starts, so after the first paint with 7
+                // notifications the next page begins at index 5.
+                next = 0;
                 for (int i = 0; i < travel.Count && next < maxTravelForPage; i++)
                 {
                     // write on X-axis
@@ -981,6 +985,13 @@ namespace TripLOAMobile.InternalEntities
                 x -= 5;
             }
 
+            // The slots that hold a trip have their handler again, once, after a partial page.
+            for (int i = 0; i < x; i++)
+            {
+                this.listTravel[i].Click -= new EventHandler(this.link_Label_Click);
+                this.listTravel[i].Click += new EventHandler(this.link_Label_Click);
+            }
+
             for (int i = x; i < this.listTravel.Count; i++)
             {
                 this.listTravel[i].Click -= new EventHandler(this.link_Label_Click);
@@ -1026,6 +1037,26 @@ namespace TripLOAMobile.InternalEntities
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
+
+            // A paint that shows no other page, as when the control is uncovered, draws the page
+            // on screen again: the trips' comments as after a tap on a trip, a later page of
+            // notifications as after Next, from its first one, and the first page as at first.
+            if (!this.load && this.next_Comment > 0)
+            {
+                this.flag = true;
+                this.loadComment = true;
+            }
+            else if (!this.load && (this.nextNot || this.backNot) && this.numberOfPage > 0)
+            {
+                this.backNot = false;
+                this.nextNot = true;
+                this.next = this.numberOfPage * maxTravelForPage;
+                this.numberOfPage--;
+            }
+            else if (!this.load && this.backNot)
+            {
+                this.notification = true;
+            }
 
             // Until a page is loaded, a trip is opened or a notification mode is set, no row
             // background is drawn.

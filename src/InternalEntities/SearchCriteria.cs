@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using TripLOAMobile.InternalEntities.ExtensionsMethods;
 
 namespace TripLOAMobile.InternalEntities
@@ -236,15 +237,15 @@ namespace TripLOAMobile.InternalEntities
         }
 
         /// <summary>
-        /// The numbers are formatted with the current culture, so a decimal comma would add extra
-        /// commas to the string.
+        /// The numbers are formatted with a decimal point whatever the culture, so the comma only
+        /// parts latitude and longitude.
         /// </summary>
         public String getDepLatLongString() {
-            return latDep + "," + longDep;
+            return latDep.ToString(CultureInfo.InvariantCulture) + "," + longDep.ToString(CultureInfo.InvariantCulture);
         }
 
         public String getDesLatLongString() {
-            return latDes + "," + longDes;
+            return latDes.ToString(CultureInfo.InvariantCulture) + "," + longDes.ToString(CultureInfo.InvariantCulture);
         }
 
        

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 
 namespace TripLOAMobile.InternalEntities.ExtensionsMethods
@@ -15,17 +16,16 @@ namespace TripLOAMobile.InternalEntities.ExtensionsMethods
             int pos1 = address.IndexOf(",");
             if (pos1 == -1)
                 return false;
-            // Exactly one comma is allowed. Conversion uses the current culture, so in a locale
-            // with a decimal comma, text such as "45,5,9,2" splits into four parts and is
-            // rejected.
+            // Exactly one comma is allowed, and the numbers have a decimal point in every culture,
+            // as the coordinates are written.
             String[] latLong=address.Split(',');
             if (latLong.Length != 2) {
                 return false;
             }
             try {
                 // An overflowing value raises OverflowException, which this catch does not handle.
-                double lat = Convert.ToDouble(latLong[0]);
-                double lon = Convert.ToDouble(latLong[1]);
+                double lat = Convert.ToDouble(latLong[0], CultureInfo.InvariantCulture);
+                double lon = Convert.ToDouble(latLong[1], CultureInfo.InvariantCulture);
                 return true;
             } catch (FormatException) {
                 //The string is not a number, not a lat,longs
