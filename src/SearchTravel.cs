@@ -790,8 +790,7 @@ namespace TripLOAMobile
         /// <summary>
         /// The `first` flag makes only the first event after the GPS is opened that finds a valid
         /// fix show the notice and start a reverse geocode. Later events only update the shared
-        /// position. Both handlers of
-        /// a pair share `first`, so whichever event arrives first wins.
+        /// position. Both handlers of a pair share `first`, so whichever event arrives first wins.
         /// </summary>
         public void gps_DepLocationChanged(object sender, LocationChangedEventArgs args)
         {
