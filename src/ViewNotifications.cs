@@ -166,16 +166,16 @@ namespace TripLOAMobile
                     menuRight.Enabled = false;
                     return;
                 }
-                string[] booms = new string[value.Length];
-                string[] clients = new string[value.Length];
+                string[] titles = new string[value.Length];
+                string[] texts = new string[value.Length];
                 int i = 0;
                 foreach (Notification x in value)
                 {
                     Hashtable fields = ToHashtable(x.Fields);
-                    booms[i] = fields["Title"] as string;
-                    clients[i++] = fields["Text"] as string;
+                    titles[i] = fields["Title"] as string;
+                    texts[i++] = fields["Text"] as string;
                 }
-                notifications.Notifications(booms, clients);
+                notifications.Notifications(titles, texts);
                 if (value.Length == 0 || notifications.NowIsInTheLastPage() || (notifications.NowIsInTheLastPage() && notifications.PageNotificationIsFull()))
                 {
 
