@@ -244,9 +244,9 @@ namespace TripLOAMobile
             this.authenticationKey = null;
             this.booksTracer = new Dictionary<int, bool>();
             this.favoritesTracer = new Dictionary<int, bool>();
-            // The page size of 5 is shared by search, bookings, offered trips and favourites.
+            // The page size is shared by search, bookings, offered trips and favourites.
             m_CacheMan = new CacheManager("cacheFolder");
-            maxNumberOfResult = 5;
+            maxNumberOfResult = Welcome.MaxnumberOfResult;
         }
 
         public decimal GetCurrentFeedbacks()

@@ -17,7 +17,7 @@ namespace TripLOAMobile.InternalEntities
     public class ListViewTravelControl : UserControl
     {
         /// <summary>
-        /// The literal 5 used in the paging code and in MaxTravelsForPage equals this value.
+        /// The trips, or notifications, shown on a page; the paging arithmetic counts with it.
         /// </summary>
         private const int maxTravelForPage = 5;
 
@@ -347,8 +347,7 @@ namespace TripLOAMobile.InternalEntities
         {
             get
             {
-                // Must stay equal to maxTravelForPage, which the paging arithmetic uses.
-                return 5;
+                return maxTravelForPage;
             }
         }
 
@@ -420,7 +419,7 @@ namespace TripLOAMobile.InternalEntities
         public bool PageIsFull()
         {
             // The links of the page that hold a trip; the others are blank.
-            return (listTravel.Count(link => link.Text != "") % 5 == 0);
+            return (listTravel.Count(link => link.Text != "") % maxTravelForPage == 0);
         }
 
         /// <summary>
@@ -578,7 +577,7 @@ namespace TripLOAMobile.InternalEntities
             loadComment = false;
 
             /* the list is empty, or all on the first page */
-            if (next <= 5)
+            if (next <= maxTravelForPage)
             {
                 return;
             }
@@ -587,12 +586,12 @@ namespace TripLOAMobile.InternalEntities
 
             // Rounds next down to the first trip of the current page and then steps one page back:
             // 7 goes to 5 and then 0, and 15 goes to 10 and then 5.
-            if (next % 5 == 0)
+            if (next % maxTravelForPage == 0)
             {
-                next -= 5;
+                next -= maxTravelForPage;
             }
 
-            while (next % 5 != 0)
+            while (next % maxTravelForPage != 0)
             {
                 next--;
             }
@@ -603,7 +602,7 @@ namespace TripLOAMobile.InternalEntities
             }
             else
             {
-                next -= 5;
+                next -= maxTravelForPage;
             }
 
             // Every page before the last holds five trips, so this loop fills all five slots and
@@ -682,7 +681,7 @@ namespace TripLOAMobile.InternalEntities
         public bool PageNotificationIsFull()
         {
             // Zero entries also gives true.
-            return (travel.Count % 5 == 0);
+            return (travel.Count % maxTravelForPage == 0);
         }
 
         /// <summary>
@@ -791,12 +790,12 @@ namespace TripLOAMobile.InternalEntities
 
             numberOfPage--;
 
-            if (next % 5 == 0)
+            if (next % maxTravelForPage == 0)
             {
                 next -= maxTravelForPage;
             }
 
-            while (next % 5 != 0)
+            while (next % maxTravelForPage != 0)
             {
                 next--;
             }
@@ -910,12 +909,12 @@ namespace TripLOAMobile.InternalEntities
                     return;
                 }
 
-                if (next_Comment % 5 == 0)
+                if (next_Comment % maxTravelForPage == 0)
                 {
                     next_Comment -= maxTravelForPage;
                 }
 
-                while (next_Comment % 5 != 0)
+                while (next_Comment % maxTravelForPage != 0)
                 {
                     next_Comment--;
                 }
@@ -967,7 +966,7 @@ namespace TripLOAMobile.InternalEntities
             // being loaded, or shown again by GoBack; one already attached is not added twice.
             // Later pages reuse the same five links.
             int x = this.next;
-            if (x <= 5)
+            if (x <= maxTravelForPage)
             {
                 for (int i = 0; i < x; i++)
                 {
@@ -980,9 +979,9 @@ namespace TripLOAMobile.InternalEntities
             // This reduces next to the number of trips on the current page. For next = 7 it gives
             // 2, and slots 2 to 4, which GoNext left blank, lose their handler. For a full page
             // such as next = 10 it gives 5 and nothing is removed.
-            while (x > 5)
+            while (x > maxTravelForPage)
             {
-                x -= 5;
+                x -= maxTravelForPage;
             }
 
             // The slots that hold a trip have their handler again, once, after a partial page.
@@ -1181,12 +1180,12 @@ namespace TripLOAMobile.InternalEntities
                 // 5, and 10 becomes 5 as well.
                 if (flag)
                 {
-                    if (next_Comment % 5 == 0)
+                    if (next_Comment % maxTravelForPage == 0)
                     {
-                        next_Comment -= 5;
+                        next_Comment -= maxTravelForPage;
                     }
 
-                    while (next_Comment % 5 != 0)
+                    while (next_Comment % maxTravelForPage != 0)
                     {
                         next_Comment--;
                     }
