@@ -1181,10 +1181,6 @@ namespace TripLOAMobile
                 else
                     trea = new TripListResponseEventArgs(null, wsresult.Message);
 
-                // This computed status is not passed to the handler; trea already carries the same
-                // status.
-                string status = (wsresult.Status == okStatus) ? wsresult.Status : wsresult.Message;
-
                 if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
                     data.Control.Invoke(data.ResponseHandler, trea);
             }
@@ -1460,20 +1456,17 @@ namespace TripLOAMobile
         {
             ReservationRequest rr = data.State;
             WS_SoapTrip.SoapTrip stp = new WS_SoapTrip.SoapTrip();                     
-            string ri;
             try
             {
                 // Coordinates missing on the reservation are resolved from the address text. They
                 // are written back into rr, so a retry skips geocoding.
                 if (rr.FromCoords == null)
                 {
-                    ri = Welcome.rrp.ST_CheckAddress(rr.Departure);
-                    rr.FromCoords = ri;
+                    rr.FromCoords = Welcome.rrp.ST_CheckAddress(rr.Departure);
                 }
                 if (rr.ToCoords == null)
                 {
-                    ri = Welcome.rrp.ST_CheckAddress(rr.Arrival);
-                    rr.ToCoords = ri;
+                    rr.ToCoords = Welcome.rrp.ST_CheckAddress(rr.Arrival);
                 }
             }
             catch (System.Net.WebException)
@@ -1754,7 +1747,7 @@ namespace TripLOAMobile
                 // removal.
                 if (wsresult.Payload)
                     this.favoritesTracer.Remove( id );
-                string status = (wsresult.Status == okStatus) ? wsresult.Status : wsresult.Message; ;
+                string status = (wsresult.Status == okStatus) ? wsresult.Status : wsresult.Message;
 
                 if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
                     data.Control.Invoke(data.ResponseHandler, new BooleanResponseEventArgs(wsresult.Payload, status));
@@ -1869,12 +1862,11 @@ namespace TripLOAMobile
         }
 
         /// <summary>
-        /// numberOfRequest is read but not sent; the service returns the whole notification list in
-        /// one call.
+        /// The number of the request is not sent; the service returns the whole notification list
+        /// in one call.
         /// </summary>
         private void MT_GetNotificationList(RemoteRequest<NotificationListResposeHandler, int> data)
         {
-            int numberOfRequest = data.State;
             WS_SoapLogin.SoapUser suser = new WS_SoapLogin.SoapUser();
             try
             {
