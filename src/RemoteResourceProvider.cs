@@ -1342,14 +1342,14 @@ namespace TripLOAMobile
                     wsPayload = sref.geoCoding(state, city, country, street);
                     if (wsPayload.Status == RemoteResourceProvider.okStatus)
                     {
-                        WS_GeoRef.GeoLoc[] number = wsPayload.Payload;
+                        WS_GeoRef.GeoLoc[] geo = wsPayload.Payload;
                         
                         // Several matches open the selection dialog from this worker thread, which
                         // blocks until the user closes it. The chosen coordinates are then sent to
                         // the handler.
-                        if (number.Length > 1)
+                        if (geo.Length > 1)
                         {
-                            DisplayAlternativeAddresses dal = new DisplayAlternativeAddresses(number);
+                            DisplayAlternativeAddresses dal = new DisplayAlternativeAddresses(geo);
                             Welcome.formBuffer.Add(dal, "DisplayAlternativeAddresses");
                             dal.ShowDialog();
                             dal.Dispose();
@@ -1361,7 +1361,7 @@ namespace TripLOAMobile
                         else if (data.Control != null && data.ResponseHandler != null && !(data.Control.IsDisposed))
                         {
                             // A single match is reported as "lat,lng" with an ok status.
-                            data.Control.Invoke(data.ResponseHandler, new GeoCodeResponseEventArgs(number[0].Lat.ToString(CultureInfo.InvariantCulture)+","+number[0].Lng.ToString(CultureInfo.InvariantCulture), RemoteResourceProvider.okStatus));
+                            data.Control.Invoke(data.ResponseHandler, new GeoCodeResponseEventArgs(geo[0].Lat.ToString(CultureInfo.InvariantCulture)+","+geo[0].Lng.ToString(CultureInfo.InvariantCulture), RemoteResourceProvider.okStatus));
                         }
                     }
                     else
