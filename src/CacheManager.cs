@@ -301,8 +301,7 @@ namespace TripLOAMobile
                 return null;
             try
             {
-                Object result = DeserializeData(requiredID.ToString(), m_infoTracer[requiredID].TypeAtt);
-                return result;
+                return DeserializeData(requiredID.ToString(), m_infoTracer[requiredID].TypeAtt);
             }
             catch (FileNotFoundException)
             {
@@ -332,8 +331,7 @@ namespace TripLOAMobile
                     return null;
                 try
                 {
-                    Object result = DeserializeData(requiredID.ToString(), storedInfo.TypeAtt);
-                    return result;
+                    return DeserializeData(requiredID.ToString(), storedInfo.TypeAtt);
                 }
                 catch (FileNotFoundException)
                 {
@@ -672,14 +670,12 @@ namespace TripLOAMobile
                           .Append(m_cachePath)
                           .Append(id).ToString();
 
-            Object result;
             // A missing file throws FileNotFoundException, which GetData turns into removal of the
             // entry.
             using (FileStream stream = new FileStream(destFileName, FileMode.Open))
             {
-                result = DeserializeFromStream(type, stream);
+                return DeserializeFromStream(type, stream);
             }
-            return result;
         }
         #endregion
         #region Utility Methods
@@ -694,14 +690,10 @@ namespace TripLOAMobile
 
         private static Object DeserializeFromStream(Type type, Stream stream)
         {
-            Object obj = null;
-
             // Deserialize
             XmlSerializer deserializer =
                 new XmlSerializer(type);
-            obj = deserializer.Deserialize(stream);
-
-            return obj;
+            return deserializer.Deserialize(stream);
         }
 
         private void SerializeCriticalData(Object data, Stream stream)

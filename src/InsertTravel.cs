@@ -173,7 +173,6 @@ namespace TripLOAMobile
             this.status = e.Status;
             if (e.Status == "ok")
             {
-                int id = e.InsertedTripID;
                 MessageBox.Show(ResourceManager.Instance.GetString("InsertOk"));
                 // On success the form closes through the form buffer, which also unsubscribes any
                 // GPS handlers in _Closed.

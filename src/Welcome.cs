@@ -555,7 +555,6 @@ namespace TripLOAMobile
             int offsetTopSearch = 5;
             int offsetLeftSearch = 3;
             int offsetRightConfig = 9;
-            int offsetBottomStat = 5;
             int offsetBottomElements = 5;
             // coordinate per delimitare il nostro rettangolo
             int rectangleTop = btn_search.Top - thickness - offsetTopSearch;

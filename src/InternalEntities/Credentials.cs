@@ -131,13 +131,9 @@ namespace TripLOAMobile.InternalEntities
                 this.m_pathAvatar = value;
             }
         }
-        /// <summary>
-        /// Builds a throwaway instance only to read its runtime type.
-        /// </summary>
         public static System.Type getType()
         {
-            Credentials c = new Credentials("fake", "fake");
-            return c.GetType();
+            return typeof(Credentials);
         }
 
         /// <summary>
