@@ -61,10 +61,10 @@ namespace TripLOAMobile
                 // The averages use decimal division, so the result is not truncated. For example,
                 // general votes 4, 5 and 5 give 14/3 = 4.6666666666666666666666666667. The value
                 // is shown unrounded.
-                fldGeneralVote.Text      = (generalVote/(decimal)f.Length).ToString();
-                fldPunctualityVote.Text  = (punctualityVote/(decimal)f.Length).ToString();
-                fldReliabilityVote.Text  = (reliabilityVote/(decimal)f.Length).ToString();
-                fldCourtesyVote.Text = (courtesyVote/(decimal)f.Length).ToString();
+                fldGeneralVote.Text      = (generalVote/f.Length).ToString();
+                fldPunctualityVote.Text  = (punctualityVote/f.Length).ToString();
+                fldReliabilityVote.Text  = (reliabilityVote/f.Length).ToString();
+                fldCourtesyVote.Text = (courtesyVote/f.Length).ToString();
             }
 
             fldGeneral.ScrollBars = ScrollBars.Vertical;
