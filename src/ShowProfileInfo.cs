@@ -590,9 +590,8 @@ namespace TripLOAMobile
                                           new Point(195, AutoScrollPosition.Y + 25),
                                           new Point(190, AutoScrollPosition.Y + 30),
                                           new Point(40, AutoScrollPosition.Y + 30)};
-                SolidBrush brush = new SolidBrush(Color.Green);
-                try { bufferGraphics.FillPolygon(brush, firstPolygon); }
-                finally { if (brush != null) brush.Dispose(); }
+                using (SolidBrush brush = new SolidBrush(Color.Green))
+                    bufferGraphics.FillPolygon(brush, firstPolygon);
 
                 // The same points are reused for a second band 5 pixels lower whose right end is
                 // drawn 10 pixels further left.
@@ -601,14 +600,11 @@ namespace TripLOAMobile
                 firstPolygon[1].X -= 10;
                 firstPolygon[2].X -= 10;
 
-                brush = new SolidBrush(Color.GreenYellow);
-                try { bufferGraphics.FillPolygon(brush, firstPolygon); }
-                finally { if (brush != null) brush.Dispose(); }
+                using (SolidBrush brush = new SolidBrush(Color.GreenYellow))
+                    bufferGraphics.FillPolygon(brush, firstPolygon);
             }
 
-            {
-                Graphics windowGraphics = e.Graphics; windowGraphics.DrawImage(m_DoubleBuffer, 0, 0);
-            }
+            e.Graphics.DrawImage(m_DoubleBuffer, 0, 0);
         }
 
         #endregion      
