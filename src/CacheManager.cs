@@ -427,15 +427,14 @@ namespace TripLOAMobile
                 return null;
             }
 
-            // minInAccess holds the latest access time seen, so the most recently accessed profile
-            // wins. Returned names keep any trailing '^'.
-            DateTime minInAccess = selected.LastAccessTime;
+            // The most recently accessed profile wins. Returned names keep any trailing '^'.
+            DateTime latestAccess = selected.LastAccessTime;
             foreach (FileInfo file in profileFiles)
             {
-                if (file.LastAccessTime > minInAccess)
+                if (file.LastAccessTime > latestAccess)
                 {
                     selected = file;
-                    minInAccess = selected.LastAccessTime;
+                    latestAccess = selected.LastAccessTime;
                 }
             }
             return selected.Name;
