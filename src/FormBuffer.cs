@@ -116,7 +116,7 @@ namespace TripLOAMobile
         /// Limpa o buffer de formas e volta para o Welcome
         /// </summary>
         public void Clear() {
-            Boolean bol = false;
+            Boolean invoked = false;
             while (buffer.Count > 0)
             {
 
@@ -129,20 +129,20 @@ namespace TripLOAMobile
                     // thread via Invoke; if any was found, Welcome is also activated through
                     // Invoke.
                     t.Invoke(t.DelegateDispose);
-                    bol = true;
+                    invoked = true;
                 }
                 else if (f is SearchTravel)
                 {
                     SearchTravel t = ((SearchTravel)f);
                     t.Invoke(t.DelegateDispose);
-                    bol = true;
+                    invoked = true;
                 }
                 else {
                     f.Close();
                 }
             }
 
-            if(bol)
+            if(invoked)
                 baseForm.Invoke(baseForm.DelegateActivate);
             else
                 baseForm.Activate();
