@@ -901,8 +901,8 @@ namespace TripLOAMobile
                     pla = Welcome.rrp.ST_CheckAddress(sri.getDepartureInFormat());
                     if (pla != null)
                     {
-                        String[] sth = pla.Split(',');
-                        sri.setDepLatLong(Convert.ToDouble(sth[0], CultureInfo.InvariantCulture), Convert.ToDouble(sth[1], CultureInfo.InvariantCulture));
+                        String[] latLong = pla.Split(',');
+                        sri.setDepLatLong(Convert.ToDouble(latLong[0], CultureInfo.InvariantCulture), Convert.ToDouble(latLong[1], CultureInfo.InvariantCulture));
                     }
                 }
                 if (sri.AreDesLatLongDefined == true)
@@ -914,8 +914,8 @@ namespace TripLOAMobile
                     pla1 = Welcome.rrp.ST_CheckAddress(sri.getDestinationInFormat());
                     if (pla1 != null)
                     {
-                        String[] sth = pla1.Split(',');
-                        sri.setDesLatLong(Convert.ToDouble(sth[0], CultureInfo.InvariantCulture), Convert.ToDouble(sth[1], CultureInfo.InvariantCulture));
+                        String[] latLong = pla1.Split(',');
+                        sri.setDesLatLong(Convert.ToDouble(latLong[0], CultureInfo.InvariantCulture), Convert.ToDouble(latLong[1], CultureInfo.InvariantCulture));
                     }
                 }
             }
@@ -1069,8 +1069,8 @@ namespace TripLOAMobile
                     pla = Welcome.rrp.ST_CheckAddress(sc.getDepartureInFormat());
                     if (pla != null)
                     {
-                        String[] sth = pla.Split(',');
-                        sc.setDepLatLong(Convert.ToDouble(sth[0], CultureInfo.InvariantCulture), Convert.ToDouble(sth[1], CultureInfo.InvariantCulture));
+                        String[] latLong = pla.Split(',');
+                        sc.setDepLatLong(Convert.ToDouble(latLong[0], CultureInfo.InvariantCulture), Convert.ToDouble(latLong[1], CultureInfo.InvariantCulture));
                     }
                 }
                 if (sc.AreDesLatLongDefined == true)
@@ -1082,8 +1082,8 @@ namespace TripLOAMobile
                     pla1 = Welcome.rrp.ST_CheckAddress(sc.getDestinationInFormat());
                     if (pla1 != null)
                     {
-                        String[] sth = pla1.Split(',');
-                        sc.setDesLatLong(Convert.ToDouble(sth[0], CultureInfo.InvariantCulture), Convert.ToDouble(sth[1], CultureInfo.InvariantCulture));
+                        String[] latLong = pla1.Split(',');
+                        sc.setDesLatLong(Convert.ToDouble(latLong[0], CultureInfo.InvariantCulture), Convert.ToDouble(latLong[1], CultureInfo.InvariantCulture));
                     }
                 }           
             }
