@@ -611,10 +611,10 @@ namespace TripLOAMobile
         
         private void fldFeedback_Click(object sender, EventArgs e)
         {
-            ShowFeedbacks receivedsend = new ShowFeedbacks(profile.Feedbacks, avatar, profile.Username);
-            Welcome.formBuffer.Add(receivedsend, ResourceManager.Instance.GetString("ShowFeedbacks"));
-            receivedsend.ShowDialog();
-            receivedsend.Dispose();
+            ShowFeedbacks feedbacks = new ShowFeedbacks(profile.Feedbacks, avatar, profile.Username);
+            Welcome.formBuffer.Add(feedbacks, ResourceManager.Instance.GetString("ShowFeedbacks"));
+            feedbacks.ShowDialog();
+            feedbacks.Dispose();
         }
 
         private void menuRight_Click(object sender, EventArgs e)
