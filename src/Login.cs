@@ -177,10 +177,10 @@ namespace TripLOAMobile
 		private void menuItem1_Click(object sender, System.EventArgs e)
 		{
 			this.setStatusLabel(0);
-			// "******" is the placeholder shown for a profile whose password is saved, so this
-			// branch sends the name alone and the saved password is used; a typed password of six
-			// asterisks on such a profile takes this path too.
-			if (txtBoxPwd.Text == "******" && listaUserName.SelectedIndex != -1 && arePwdSaved[listaUserName.SelectedIndex])
+			// standardPassword ("******") is the placeholder shown for a profile whose password is
+			// saved, so this branch sends the name alone and the saved password is used; a typed
+			// password of six asterisks on such a profile takes this path too.
+			if (txtBoxPwd.Text == RemoteResourceProvider.standardPassword && listaUserName.SelectedIndex != -1 && arePwdSaved[listaUserName.SelectedIndex])
 			{
 				startAnimation();
 				Welcome.rrp.SendLoginRequest(txtBoxUser.Text, this,
@@ -307,7 +307,7 @@ namespace TripLOAMobile
 			    this.txtBoxUser.Text=this.listaUserName.Text;
 				if (this.arePwdSaved[listaUserName.SelectedIndex])
 				{
-					this.txtBoxPwd.Text = "******";
+					this.txtBoxPwd.Text = RemoteResourceProvider.standardPassword;
 					this.txtBoxPwd.Enabled = false;
 					this.chkBoxPwd.Checked = true;
 					this.chkBoxPwd.Enabled = false;
@@ -330,7 +330,7 @@ namespace TripLOAMobile
 				 if (this.arePwdSaved[listaUserName.SelectedIndex])
 				 {
 				     this.txtBoxPwd.BackColor = Color.White;
-					 this.txtBoxPwd.Text = "******";
+					 this.txtBoxPwd.Text = RemoteResourceProvider.standardPassword;
 					 this.txtBoxPwd.Enabled = false;
 					 this.chkBoxPwd.Checked = true;
 					 this.chkBoxPwd.Enabled = false;
